@@ -1,0 +1,60 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using UnityEngine;
+
+[NodeToolTip("Returns the Value associated with the specified Key (if found).")]
+[FriendlyNameAttribute("Get Persistent Float", "Returns the Value associated with the specified Key (if found).")]
+[NodePath("Actions/Persistent Data/Float")]
+[NodeCopyright("Copyright 2013 by Example Games Studio")]
+
+public class uScriptAct_GetPersistentDataFloat : uScriptLogic
+{	
+	private PersistentData.DataBase<float> dataElement;
+    private string cachedKey;
+    private string cachedColleciton;
+
+    public bool Out
+    {
+        get
+        {
+            return true;
+        }
+    }
+    
+    /// <summary>
+    /// The output starts at defaultValue and is replaced only when a cached element exists. This
+    /// means a missing key or a missing instance both return the default.
+    /// </summary>
+    public void In([FriendlyNameAttribute("Key", "The string Key associated with the desired data.")] string keyName, [FriendlyNameAttribute("Collection", "The Persistent Data Collection associated with the desired data.")] [DefaultValue("Default")] [SocketStateAttribute(false, false)] string collection, [FriendlyNameAttribute("Data Type", "The Persistent Data Type of the desired data.")] [SocketStateAttribute(false, false)] PersistentData.DataType type, [FriendlyNameAttribute("Default Value", "(optional) Allows you to specify a value to return if the actual value is not found. Will return false if not specified.")] [DefaultValue(0.0f)] [SocketStateAttribute(false, false)] float defaultValue, [FriendlyNameAttribute("Value", "The returned value.")] out float valueData)
+	{
+        valueData = defaultValue;
+
+        // The cached element belongs to a single key and collection pair. Changing either one
+        // forces a new lookup.
+        if (keyName != cachedKey || collection != cachedColleciton)
+        {
+            dataElement = null;
+            cachedKey = keyName;
+            cachedColleciton = collection;
+        }
+
+        if (PersistentData.InstanceExists)
+        {
+            // A lookup happens only for the per-type values 0 and 1, while DataType.All skips it.
+            // An element already cached can still be read afterwards.
+            if ((int)type < 2)
+            {
+                if (dataElement == null || dataElement.Removed)
+                {
+                    dataElement = PersistentData.Instance.GetFloatElementForCaching(keyName, collection, type);
+                }
+            }
+            
+            if (dataElement != null)
+            {
+                valueData = dataElement.DataValue;
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Graph node for Supersonic rewarded video availability, with television devices forced to false.
+/// </summary>
+[NodeCopyright("Copyright 2016 by Sample Games LLC")]
+[NodeToolTip("Outputs true or false depending upon whether a Supersonic rewarded video ad is ready to be shown.")]
+[NodePath("Conditions/Supersonic")]
+[FriendlyName("Is Rewarded Video Ad Ready?", "Outputs true or false depending upon whether a Supersonic rewarded video ad is ready to be shown.")]
+public class uScriptCon_SS_IsRewardedVideoAvailable : uScriptLogic
+{
+   bool adAvailable;
+
+   public bool True { get { return adAvailable; } }
+   public bool False { get { return !adAvailable; } }
+
+   public void In()
+   {
+      if( WELTAREXNativeUtilities.IsTelevisionDevice() )
+      {
+         this.adAvailable = false;
+      }
+      else
+      {
+         // If the manager is missing, the value left by the previous call is reported again, since
+         // it is not cleared here.
+         if( null != SingletonMonoBehavior<SupersonicManager>.Instance )
+         {
+            this.adAvailable = SingletonMonoBehavior<SupersonicManager>.Instance.IsRewardedVideoAvailable();
+         }
+      }
+   }
+}

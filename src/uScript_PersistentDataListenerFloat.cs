@@ -1,0 +1,122 @@
+using UnityEngine;
+
+/// <summary>
+/// Node that forwards events from a PersistentDataListenerFloat on the same game object to uScript
+/// graphs as typed Float events.
+/// </summary>
+[NodePath( "Events/Persistent Data Events" )]
+[NodeCopyright( "Copyright 2013 by Example Studio LLC" )]
+[NodeToolTip( "Fires an event signal when the data targeted by a Persistent Data Listener component is modified." )]
+[FriendlyName( "Float Data Events", "Fires an event signal when the data targeted by a Persistent Data Listener component is modified." )]
+public class uScript_PersistentDataListenerFloat : uScriptEvent
+{
+	/// <summary>
+	/// Fixes the generic argument type to float so uScript can show Key, Previous and Current as
+	/// sockets on this node.
+	/// </summary>
+	public sealed class PersistentDataEventArgs : PersistentDataEventArgs<float>
+	{	
+		public PersistentDataEventArgs( string key, float previous, float current ) : base( key, previous, current )
+		{
+		}
+	}
+
+	public delegate void uScriptEventHandler( object sender, PersistentDataEventArgs args );
+
+	[ FriendlyName( "On Data Modified" ) ]
+	public event uScriptEventHandler ModificationEvent;
+	
+	[ FriendlyName( "Data Equal To Target" ) ]
+	public event uScriptEventHandler EqualToTargetEvent;
+	
+	[ FriendlyName( "Data Less Than Target" ) ]
+	public event uScriptEventHandler LessThanTargetEvent;
+	
+	[ FriendlyName( "Data Greater Than Target" ) ]
+	public event uScriptEventHandler GreaterThanTargetEvent;
+	
+	/// <summary>
+	/// Stays null when the game object has no PersistentDataListenerFloat. Awake then subscribes to
+	/// nothing and no event ever fires.
+	/// </summary>
+	protected PersistentDataListenerFloat listener = null;
+	/// <summary>
+	/// Cached by the modification handler so the target handlers can report values. Until the first
+	/// modification arrives, they report 0.
+	/// </summary>
+	protected float current = 0f;
+	protected float previous = 0f;
+	
+	/// <summary>
+	/// The listener must already be on the game object when Awake runs. A listener added later is
+	/// never picked up.
+	/// </summary>
+	void Awake()
+	{
+		listener = GetComponent< PersistentDataListenerFloat >();
+		
+		if( listener == null )
+		{
+			return;
+		}
+		
+		// set up the listeners for approiate events
+
+		listener.ModificationEvent += new PersistentDataListenerGeneric< float >.OnDataModification( HandleListenerModificationEvent );
+
+		listener.AddDataEqualToTargetEventHandler( HandleListenerEqualToTargetEvent );		
+		listener.AddDataLessThanTargetEventHandler( HandleListenerLessThanTargetEvent );
+		listener.AddDataGreaterThanTargetEventHandler( HandleListenerGreaterThanTargetEvent );
+	}
+	
+	/// <summary>
+	/// Unsubscribes so the listener does not keep this destroyed node alive or call into it. The
+	/// null check matches the early return in Awake.
+	/// </summary>
+	void OnDestroy()
+	{
+		if( listener != null )
+		{
+			// remove the listeners appropiate events
+
+			listener.ModificationEvent -= HandleListenerModificationEvent;
+			
+			listener.RemoveDataEqualToTargetEventHandler( HandleListenerEqualToTargetEvent );
+			listener.RemoveDataLessThanTargetEventHandler( HandleListenerLessThanTargetEvent );
+			listener.RemoveDataGreaterThanTargetEventHandler( HandleListenerGreaterThanTargetEvent );
+		}
+	}
+	
+	void HandleListenerModificationEvent( string stringKey, string collection, PersistentData.DataType type, float previousValue, float currentValue )
+	{
+		// Store the values before raising the event, so the target events report the latest
+		// values.
+		current = currentValue;
+		previous = previousValue;
+		
+		if( ModificationEvent != null )
+			ModificationEvent( this, new PersistentDataEventArgs( stringKey, previousValue, currentValue ) );
+	}
+	
+	/// <summary>
+	/// Carries no values itself. It sends the previous and current values cached by the last
+	/// modification, so it depends on that event being raised first.
+	/// </summary>
+	void HandleListenerEqualToTargetEvent( PersistentDataListener listener, string stringKey, string collection, PersistentData.DataType type )
+	{
+		if( EqualToTargetEvent != null )
+			EqualToTargetEvent( this, new PersistentDataEventArgs( stringKey, previous, current ) );
+	}
+	
+	void HandleListenerLessThanTargetEvent( PersistentDataListener listener, string stringKey, string collection, PersistentData.DataType type )
+	{		
+		if( LessThanTargetEvent != null )
+			LessThanTargetEvent( this, new PersistentDataEventArgs( stringKey, previous, current ) );
+	}
+	
+	void HandleListenerGreaterThanTargetEvent( PersistentDataListener listener, string stringKey, string collection, PersistentData.DataType type )
+	{
+		if( GreaterThanTargetEvent != null )
+			GreaterThanTargetEvent( this, new PersistentDataEventArgs( stringKey, previous, current ) );
+	}
+}
