@@ -1,0 +1,229 @@
+// Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
+// Behaviour, MonoBehaviour): only what the game's scripts call, run the way the engine runs it.
+// A destroyed object compares equal to null; MonoBehaviour messages, private ones included, are
+// called by name as the engine calls them. Frames are stepped by the host through Time.Step.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public partial class Object
+    {
+        internal bool destroyed;
+        string objectName = "";
+
+        public virtual string name
+        {
+            get { return objectName; }
+            set { objectName = value ?? ""; }
+        }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = (object)a == null || a.destroyed;
+            bool bNull = (object)b == null || b.destroyed;
+            if (aNull || bNull)
+            {
+                return aNull && bNull;
+            }
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
+
+        public static implicit operator bool(Object o)
+        {
+            return o != null;
+        }
+
+        public override bool Equals(object other)
+        {
+            if (other == null)
+            {
+                return destroyed;
+            }
+            return ReferenceEquals(this, other);
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            return name + " (" + GetType().Name + ")";
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            Object clone = Instantiate(original);
+            GameObject go = clone as GameObject ?? (clone as Component)?.gameObject;
+            if (go != null)
+            {
+                go.transform.position = position;
+                go.transform.rotation = rotation;
+            }
+            return clone;
+        }
+
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        {
+            return (T)Instantiate((Object)original, position, rotation);
+        }
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        {
+            T clone = Instantiate(original);
+            GameObject go = (Object)clone as GameObject ?? ((Object)clone as Component)?.gameObject;
+            if (go != null)
+            {
+                go.transform.SetParent(parent, false);
+            }
+            return clone;
+        }
+
+        /// <summary>Clones a GameObject with its components and children (or a component with its
+        /// GameObject), as the engine does: public and [SerializeField] fields are copied, and
+        /// references inside the cloned hierarchy point at the clones.</summary>
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            if (original == null)
+            {
+                throw new ArgumentException("The Object you want to instantiate is null.");
+            }
+            Component comp = (Object)original as Component;
+            GameObject source = comp != null ? comp.gameObject : (Object)original as GameObject;
+            if (source == null)
+            {
+                return (T)original.MemberwiseClone();
+            }
+            var map = new Dictionary<Object, Object>();
+            GameObject cloneRoot = GameObject.CloneHierarchy(source, null, map);
+            cloneRoot.name = source.name + "(Clone)";
+            foreach (var pair in map)
+            {
+                if (pair.Key is Component)
+                {
+                    CopySerializedFields((Component)pair.Key, (Component)pair.Value, map);
+                }
+            }
+            cloneRoot.transform.localPosition = source.transform.position;
+            cloneRoot.transform.localRotation = source.transform.rotation;
+            cloneRoot.transform.localScale = source.transform.localScale;
+            cloneRoot.WakeHierarchy();
+            return comp != null ? (T)map[comp] : (T)(Object)cloneRoot;
+        }
+
+        static void CopySerializedFields(Component from, Component to, Dictionary<Object, Object> map)
+        {
+            for (Type t = from.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || (f.Attributes & FieldAttributes.NotSerialized) != 0
+                        || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    {
+                        continue;
+                    }
+                    f.SetValue(to, Remap(f.GetValue(from), map));
+                }
+            }
+        }
+
+        static object Remap(object value, Dictionary<Object, Object> map)
+        {
+            Object o = value as Object;
+            if (o != null && map.TryGetValue(o, out Object mapped))
+            {
+                return mapped;
+            }
+            if (value is Array array && !array.GetType().GetElementType().IsValueType)
+            {
+                Array copy = (Array)array.Clone();
+                for (int i = 0; i < copy.Length; i++)
+                {
+                    copy.SetValue(Remap(copy.GetValue(i), map), i);
+                }
+                return copy;
+            }
+            return value;
+        }
+
+        /// <summary>Destroys the object at the end of the current frame, as the engine does.</summary>
+        public static void Destroy(Object obj)
+        {
+            if ((object)obj != null && !obj.destroyed && !Time.pendingDestroy.Contains(obj))
+            {
+                Time.pendingDestroy.Add(obj);
+            }
+        }
+
+        public static void Destroy(Object obj, float delay)
+        {
+            Destroy(obj);
+        }
+
+        public static void DestroyImmediate(Object obj)
+        {
+            if ((object)obj == null || obj.destroyed)
+            {
+                return;
+            }
+            if (obj is GameObject go)
+            {
+                go.DestroyNow();
+            }
+            else if (obj is Component c)
+            {
+                c.DestroyNow();
+            }
+            else
+            {
+                obj.destroyed = true;
+            }
+        }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+        }
+    }
+
+    /// <summary>Marks a private field as one the engine copies and saves.</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class SerializeField : Attribute { }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class AddComponentMenu : Attribute
+    {
+        public AddComponentMenu(string menuName) { }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class RequireComponent : Attribute
+    {
+        public RequireComponent(Type type) { }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public class TooltipAttribute : Attribute
+    {
+        public TooltipAttribute(string tooltip) { }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public class HideInInspector : Attribute { }
+}
+
+namespace UnityEngine.Serialization
+{
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class FormerlySerializedAsAttribute : Attribute
+    {
+        public FormerlySerializedAsAttribute(string oldName) { }
+    }
+}
