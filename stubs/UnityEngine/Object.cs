@@ -125,7 +125,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || (f.Attributes & FieldAttributes.NotSerialized) != 0
+                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)
                         || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType))
                     {
                         continue;
