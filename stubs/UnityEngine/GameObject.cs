@@ -11,6 +11,8 @@ namespace UnityEngine
         internal static readonly List<GameObject> scene = new List<GameObject>();
 
         internal readonly List<Component> components = new List<Component>();
+        internal bool destroying;
+        Transform transformComponent;
         bool activeSelfFlag = true;
         int layerIndex;
 
@@ -37,7 +39,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
 
-        public Transform transform { get { return (Transform)components[0]; } }
+        public Transform transform { get { return transformComponent; } }
 
         public string tag { get; set; } = "Untagged";
 
@@ -151,6 +153,10 @@ namespace UnityEngine
         {
             c.owner = this;
             components.Add(c);
+            if (transformComponent == null)
+            {
+                transformComponent = (Transform)c;
+            }
         }
 
         public T GetComponent<T>()
@@ -277,20 +283,21 @@ namespace UnityEngine
 
         internal void DestroyNow()
         {
-            if (destroyed)
+            if (destroyed || destroying)
             {
                 return;
             }
             SetActive(false);
+            destroying = true;
             foreach (Transform child in transform.children.ToArray())
             {
                 child.gameObject.DestroyNow();
             }
+            transform.SetParent(null, true);
             foreach (Component c in components.ToArray())
             {
                 c.DestroyNow();
             }
-            transform.SetParent(null, true);
             destroyed = true;
             scene.Remove(this);
         }
@@ -344,7 +351,7 @@ namespace UnityEngine
             {
                 return;
             }
-            if (this is Transform && !owner.destroyed)
+            if (this is Transform && !owner.destroying)
             {
                 throw new InvalidOperationException("Can't destroy Transform component. If you want to destroy the game object, please call 'Destroy' on the game object instead.");
             }
