@@ -67,8 +67,6 @@ public class uScriptAct_CollectObjectiveRewards : uScriptLogic
          return;
       }
 
-      // The socket's meaning is inverted here: requirementsEvent true passes false as the second
-      // argument to CollectRewards.
-      collectSucceeded = objectiveComponent.CollectRewards(disregardObjectiveState, !requirementsEvent);
+      collectSucceeded = objectiveComponent.CollectRewards(disregardObjectiveState, requirementsEvent);
    }
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// Listener component for bool values.
+/// </summary>
+public class PersistentDataListenerBool : PersistentDataListenerGeneric<bool>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Listener component for float values.
+/// </summary>
+public class PersistentDataListenerFloat : PersistentDataListenerGeneric<float>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Listener component for int values.
+/// </summary>
+public class PersistentDataListenerInt : PersistentDataListenerGeneric<int>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Listener component for long values (times).
+/// </summary>
+public class PersistentDataListenerLong : PersistentDataListenerGeneric<long>
+{
+}

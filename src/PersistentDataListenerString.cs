@@ -1,0 +1,6 @@
+/// <summary>
+/// Listener component for string values.
+/// </summary>
+public class PersistentDataListenerString : PersistentDataListenerGeneric<string>
+{
+}
