@@ -65,11 +65,11 @@ public class uScriptAct_CameraForceRenderToTexture2D : uScriptLogic
       // Point ReadPixels at the texture just rendered before the camera's original target is put
       // back.
       RenderTexture.active = cameraComponent.targetTexture;
-      cameraComponent.targetTexture = originalCameraTex;
 
       // The texture is sized from the camera's pixel rectangle, and each allocation creates a new
       // Texture2D that the caller owns.
       outputTex = new Texture2D(Mathf.RoundToInt(cameraComponent.pixelWidth), Mathf.RoundToInt(cameraComponent.pixelHeight), TextureFormat.ARGB32, false);
+      cameraComponent.targetTexture = originalCameraTex;
       // Copy from the active render texture into CPU-side pixels starting at its bottom-left
       // origin.
       outputTex.ReadPixels(new Rect(0, 0, outputTex.width, outputTex.height), 0, 0, false);

@@ -81,9 +81,8 @@ public class uScriptAct_CombineChildMeshes : uScriptLogic
             continue;
 
          currentInstance.mesh = currentFilter.sharedMesh;
-         // Built from local, not world, values, so only direct children of the root end up
-         // positioned relative to the root.
-         currentInstance.transform = Matrix4x4.TRS(currentFilter.transform.localPosition,currentFilter.transform.localRotation, currentFilter.transform.localScale);
+         // Placed by its world transform, taken into the target's local space.
+         currentInstance.transform = target.transform.worldToLocalMatrix * currentFilter.transform.localToWorldMatrix;
 
          meshInstances.Add(currentInstance);
 

@@ -24,9 +24,13 @@ using uScriptConditional = System.Boolean;
 [NodeCopyright("Copyright 2014 by Bluepeak Interactive LLC")]
 public class uScriptAct_ConvertQuaternionToVector4 : uScriptLogic
 {
-   /// <summary>
-   /// Always true; this node has no In, so nothing is converted here.
-   /// </summary>
    public bool Out { get { return true; } }
 
+   public void In([FriendlyNameAttribute("Target Quaternion", "The Target Quaternion variable to convert.")]
+               Quaternion value
+			 , [FriendlyNameAttribute("Target Vector4", "The Target Quaternion value after being converted to a Vector4 variable.")]
+               out Vector4 result)
+   {
+      result = new Vector4(value.x, value.y, value.z, value.w);
+   }
 }

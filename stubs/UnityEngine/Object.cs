@@ -125,7 +125,9 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)
+                    // The engine's own components keep their settings in properties, all copied.
+                    bool engineSetting = t.Assembly == typeof(Object).Assembly && f.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute));
+                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && !engineSetting)
                         || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType))
                     {
                         continue;

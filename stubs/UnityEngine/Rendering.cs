@@ -175,7 +175,7 @@ namespace UnityEngine
 
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
-        internal bool staticBatched;
+        public bool isPartOfStaticBatch { get; internal set; }
     }
 
     public partial class MeshRenderer : Renderer { }
@@ -315,7 +315,7 @@ namespace UnityEngine
             }
             foreach (MeshRenderer r in staticBatchRoot.GetComponentsInChildren<MeshRenderer>(true))
             {
-                r.staticBatched = true;
+                r.isPartOfStaticBatch = true;
             }
         }
     }
