@@ -38,12 +38,13 @@ public class uScriptAct_PlayParticlePooled : uScriptLogic
                    [SocketState(false, false)][FriendlyNameAttribute("Particle System Instance", "The an instance of System Game Object prefab that will be played.")] out GameObject effectInstanceObject)
     {
         // When Single Instance is set, an instance that is still playing and active is returned
-        // without spawning a new one. Out is not raised again in that case.
+        // without spawning a new one. Out is cleared, so it does not fire again in that case.
         if (singleInstance && effectInstance != null)
         {
             if (effectInstance.isPlaying && effectInstance.gameObject.activeInHierarchy)
             {
                 effectInstanceObject = effectInstance.gameObject;
+                immediateOut = false;
                 return;
             }
             else

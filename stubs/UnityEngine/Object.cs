@@ -125,7 +125,10 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)
+                    // The engine's own components keep their settings: their public read-write properties.
+                    bool setting = t.Assembly == typeof(Object).Assembly && f.Name.EndsWith(">k__BackingField")
+                        && t.GetProperty(f.Name.Substring(1, f.Name.IndexOf('>') - 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)?.SetMethod?.IsPublic == true;
+                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && !setting)
                         || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType))
                     {
                         continue;
