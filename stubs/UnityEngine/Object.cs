@@ -61,14 +61,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            Object clone = Instantiate(original);
-            GameObject go = clone as GameObject ?? (clone as Component)?.gameObject;
-            if (go != null)
-            {
-                go.transform.position = position;
-                go.transform.rotation = rotation;
-            }
-            return clone;
+            return Clone(original, null, position, rotation);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -78,19 +71,19 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            T clone = Instantiate(original);
-            GameObject go = (Object)clone as GameObject ?? ((Object)clone as Component)?.gameObject;
-            if (go != null)
-            {
-                go.transform.SetParent(parent, false);
-            }
-            return clone;
+            return (T)Clone(original, parent, Vector3.zero, Quaternion.identity);
+        }
+
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            return (T)Clone(original, null, null, null);
         }
 
         /// <summary>Clones a GameObject with its components and children (or a component with its
         /// GameObject), as the engine does: public and [SerializeField] fields are copied, and
-        /// references inside the cloned hierarchy point at the clones.</summary>
-        public static T Instantiate<T>(T original) where T : Object
+        /// references inside the cloned hierarchy point at the clones. The clone is placed (at the
+        /// original's world place unless given one) before its Awake and OnEnable.</summary>
+        static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation)
         {
             if (original == null)
             {
@@ -100,7 +93,7 @@ namespace UnityEngine
             GameObject source = comp != null ? comp.gameObject : (Object)original as GameObject;
             if (source == null)
             {
-                return (T)original.MemberwiseClone();
+                return (Object)original.MemberwiseClone();
             }
             var map = new Dictionary<Object, Object>();
             GameObject cloneRoot = GameObject.CloneHierarchy(source, null, map);
@@ -112,11 +105,16 @@ namespace UnityEngine
                     CopySerializedFields((Component)pair.Key, (Component)pair.Value, map);
                 }
             }
-            cloneRoot.transform.localPosition = source.transform.position;
-            cloneRoot.transform.localRotation = source.transform.rotation;
-            cloneRoot.transform.localScale = source.transform.localScale;
+            Transform placed = cloneRoot.transform;
+            placed.SetParent(parent, false);
+            placed.localScale = source.transform.localScale;
+            if (parent == null || position.HasValue)
+            {
+                placed.position = position ?? source.transform.position;
+                placed.rotation = rotation ?? source.transform.rotation;
+            }
             cloneRoot.WakeHierarchy();
-            return comp != null ? (T)map[comp] : (T)(Object)cloneRoot;
+            return comp != null ? map[comp] : cloneRoot;
         }
 
         static void CopySerializedFields(Component from, Component to, Dictionary<Object, Object> map)
