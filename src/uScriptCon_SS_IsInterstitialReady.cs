@@ -23,8 +23,8 @@ public class uScriptCon_SS_IsInterstitialReady : uScriptLogic
       }
       else
       {
-         // With no manager, adAvailable keeps its value from the previous call, because it is not
-         // reset on this branch.
+         // Reset first, so a missing manager gives False rather than the previous answer.
+         this.adAvailable = false;
          if( null != SingletonMonoBehavior<SupersonicManager>.Instance )
          {
             this.adAvailable = SingletonMonoBehavior<SupersonicManager>.Instance.IsInterstitialReady();

@@ -23,8 +23,8 @@ public class uScriptCon_SS_IsRewardedVideoAvailable : uScriptLogic
       }
       else
       {
-         // If the manager is missing, the value left by the previous call is reported again, since
-         // it is not cleared here.
+         // Reset first, so a missing manager gives False rather than the previous answer.
+         this.adAvailable = false;
          if( null != SingletonMonoBehavior<SupersonicManager>.Instance )
          {
             this.adAvailable = SingletonMonoBehavior<SupersonicManager>.Instance.IsRewardedVideoAvailable();

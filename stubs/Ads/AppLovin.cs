@@ -1,0 +1,24 @@
+// Stand-in for the AppLovin SDK: a preloaded interstitial and an incentivized one, each filled
+// with a blank ad at once when asked for, and used up (shown and closed at once) when shown.
+public static class AppLovin
+{
+    static bool interstitial;
+    static bool incentInterstitial;
+
+    static AppLovin()
+    {
+        UnityEngine.Time.Resetting += () => interstitial = incentInterstitial = false;
+    }
+
+    public static void PreloadInterstitial() { interstitial = true; }
+
+    public static void LoadIncentInterstitial() { incentInterstitial = true; }
+
+    public static bool HasPreloadedInterstitial() { return interstitial; }
+
+    public static bool IsIncentInterstitialReady() { return incentInterstitial; }
+
+    public static void ShowInterstitial() { interstitial = false; }
+
+    public static void ShowRewardedInterstitial() { incentInterstitial = false; }
+}
