@@ -25,8 +25,7 @@ public class uScriptAct_GC_RefreshFriendList : uScriptLogic
 	public void In([FriendlyNameAttribute("Force Update", "If true, a request will be made to Game Center regardless of whether the local cache has expired. ")] bool disregardCaching,
 				   [FriendlyNameAttribute("Leaderboard", "The optional Id of the leaderboard within Game Center from which friend scores can be queried.")][SocketState(false, false)] string leaderboardId)
 	{
-		// Starts as true, so with no manager the node reports Refreshing.
-		requestTriggered = true;
+		requestTriggered = false;
 		if (SingletonMonoBehavior<GameCenterDataManager>.Instance != null)
 			requestTriggered = SingletonMonoBehavior<GameCenterDataManager>.Instance.RequestFriendData(disregardCaching, leaderboardId);
 	}
