@@ -547,9 +547,9 @@ public class VoxelBehavior : MonoBehaviour
 
     public void Recall(GameObject manager)
     {
-        // A Transform is never equal to a GameObject, so a non-null parent always passes this
-        // check and the parent is always reassigned when a manager is given.
-        if(transform.parent == null || transform.parent != manager)
+        // A block already under the manager keeps its place and its mesh state; any other is moved
+        // under the manager (when one is given) and its mesh shown.
+        if(transform.parent == null || manager == null || transform.parent != manager.transform)
         {
             if(manager != null)
             {

@@ -146,10 +146,10 @@ public class VoxelNode : MonoBehaviour
                     if(adjNodeComp != null)
                     {
                         adjacentNodes.Add(adjNodeComp);
+                        faceToRemove = VoxelMesh.Faces.None;
 
                         if(voxelComp != null)
                         {
-                            faceToRemove = VoxelMesh.Faces.None;
                             dir = adjNodeComp.cachedTransform.localPosition - cachedTransform.localPosition;
 
                             bool xIsZero = (Mathf.Abs(dir.x) < 0.001f);
@@ -172,10 +172,11 @@ public class VoxelNode : MonoBehaviour
                             }
 
                             activeFaces &= ~(faceToRemove);
-                            // Kept in the same order as adjacentNodes so index i gives the face
-                            // shared with that neighbour.
-                            adjacentNodeFaces.Add(faceToRemove);
                         }
+
+                        // Kept in the same order as adjacentNodes so index i gives the face
+                        // shared with that neighbour (None when this node has no Voxel).
+                        adjacentNodeFaces.Add(faceToRemove);
                     }
                 }
             }

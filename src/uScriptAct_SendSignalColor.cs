@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[NodePath("Actions/Signals")]
+[NodeCopyright("Copyright 2014 by Example Studio LLC")]
+[NodeToolTip("Sends a signal with a Color to the Receive Signal (Color) nodes on the Target.")]
+[FriendlyName("Send Signal (Color)", "Sends a signal with a Color to the Receive Signal (Color) nodes on the Target.")]
+public class uScriptAct_SendSignalColor : uScriptLogic
+{
+    /// <summary>
+    /// Set through SetParent; a sender with no owner sends nothing.
+    /// </summary>
+    GameObject owner;
+
+    public override void SetParent(GameObject parent)
+    {
+        owner = parent;
+    }
+
+    /// <summary>
+    /// Delivered at once to every Receive Signal (Color) on the Target itself, not on its
+    /// children. A null Target sends nothing; it is not a broadcast.
+    /// </summary>
+    [FriendlyName("Send Signal")]
+    public void SendSignal(GameObject target, string name, Color data)
+    {
+        if(owner == null || target == null)
+        {
+            return;
+        }
+
+        foreach(uScript_ReceiveSignalColor receiver in target.GetComponents<uScript_ReceiveSignalColor>())
+        {
+            receiver.OnIncomingSignal(target, name, data);
+        }
+    }
+}
