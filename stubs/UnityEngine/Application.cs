@@ -1,7 +1,6 @@
 // Stand-in for the engine's player services: Debug's log, the Application and the Screen and
 // Display of an Android device (the build defines UNITY_ANDROID). The host may change the screen.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -13,21 +12,14 @@ namespace UnityEngine
 
     public static partial class Debug
     {
-        /// <summary>Every line logged, for the host to read.</summary>
-        public static readonly List<string> log = new List<string>();
-
         public static bool isDebugBuild { get; set; } = true;
 
         public static void Log(object message) { Write("", message); }
-        public static void LogWarning(object message) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
-        public static void LogException(Exception exception) { Write("Exception: ", exception); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 
         static void Write(string kind, object message)
         {
             string line = kind + (message == null ? "Null" : message.ToString());
-            log.Add(line);
             Console.Error.WriteLine(line);
         }
     }
@@ -35,17 +27,6 @@ namespace UnityEngine
     public static partial class Application
     {
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-        public static string persistentDataPath { get; set; } = System.IO.Path.GetTempPath();
-        public static string version { get; set; } = "1.0";
-        public static int targetFrameRate { get; set; } = -1;
-
-        public static void OpenURL(string url)
-        {
-            Debug.Log("OpenURL " + url);
-        }
     }
 
     public partial struct Resolution
@@ -71,8 +52,5 @@ namespace UnityEngine
     public partial class Display
     {
         public static Display[] displays { get; set; } = { new Display() };
-
-        public int systemWidth { get { return Screen.width; } }
-        public int systemHeight { get { return Screen.height; } }
     }
 }

@@ -41,8 +41,6 @@ namespace UnityEngine
 
         public Transform transform { get { return transformComponent; } }
 
-        public string tag { get; set; } = "Untagged";
-
         public int layer
         {
             get { return layerIndex; }
@@ -69,11 +67,6 @@ namespace UnityEngine
                 Transform parent = transform.parent;
                 return parent == null || parent.gameObject.activeInHierarchy;
             }
-        }
-
-        public bool CompareTag(string other)
-        {
-            return tag == other;
         }
 
         public void SetActive(bool value)
@@ -196,12 +189,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            T[] all = GetComponentsInChildren<T>();
-            return all.Length > 0 ? all[0] : default(T);
-        }
-
         public T[] GetComponentsInChildren<T>()
         {
             return GetComponentsInChildren<T>(false);
@@ -229,36 +216,10 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T found = t.gameObject.GetComponent<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return default(T);
-        }
-
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in scene)
-            {
-                if (go.name == name && go.activeInHierarchy)
-                {
-                    return go;
-                }
-            }
-            return null;
-        }
-
         internal static GameObject CloneHierarchy(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
             var clone = new GameObject(source.name, true);
             clone.layerIndex = source.layerIndex;
-            clone.tag = source.tag;
             clone.activeSelfFlag = source.activeSelfFlag;
             map[source] = clone;
             foreach (Component c in source.components)
@@ -317,27 +278,15 @@ namespace UnityEngine
             set { if (owner != null) owner.name = value; else base.name = value; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-            set { owner.tag = value; }
-        }
-
-        public bool CompareTag(string other) { return owner.CompareTag(other); }
-
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
 
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 
-        public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
-
-        public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
 
         /// <summary>Called once a frame on the components of active objects (enabled ones, for a
         /// behaviour), after the scripts' LateUpdate: where the engine's own components advance.</summary>
@@ -453,11 +402,6 @@ namespace UnityEngine
             }
         }
 
-        internal static bool HasMessage(Type type, string message)
-        {
-            return FindMessage(type, message) != null;
-        }
-
         static System.Reflection.MethodInfo FindMessage(Type type, string message)
         {
             if (messages.TryGetValue((type, message), out var found))
@@ -476,13 +420,6 @@ namespace UnityEngine
             }
             messages[(type, message)] = found;
             return found;
-        }
-
-        public bool useGUILayout { get; set; }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

@@ -38,7 +38,6 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            this.url = url;
             const string scheme = "file://";
             if (url == null || !url.StartsWith(scheme, StringComparison.OrdinalIgnoreCase))
             {
@@ -55,11 +54,8 @@ namespace UnityEngine
             }
         }
 
-        public string url { get; private set; }
         public string error { get; private set; }
         public bool isDone { get { return error != null || Time.frameCount > startFrame; } }
-        public float progress { get { return isDone ? 1f : 0f; } }
-        public byte[] bytes { get { return isDone ? data : null; } }
 
         /// <summary>Decodes the downloaded PNG into the texture, which takes the image's size; the
         /// decoding is BigGustave's.</summary>

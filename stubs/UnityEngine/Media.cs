@@ -1,6 +1,6 @@
 // Stand-in for the engine's audio and particle components. Nothing is heard or drawn: an
 // AudioSource plays for its clip's length and a ParticleSystem for its duration, counted in the
-// stepped frames' scaled time; a looping one plays until stopped.
+// stepped frames' scaled time.
 namespace UnityEngine
 {
     public partial class AudioClip : Object
@@ -16,8 +16,6 @@ namespace UnityEngine
     public partial class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
-        public bool loop { get; set; }
-        public float volume { get; set; } = 1f;
         public float time { get; set; }
         public bool isPlaying { get; private set; }
 
@@ -43,14 +41,7 @@ namespace UnityEngine
             time += Time.deltaTime;
             if (time >= clip.length)
             {
-                if (loop && clip.length > 0f)
-                {
-                    time %= clip.length;
-                }
-                else
-                {
-                    Stop();
-                }
+                Stop();
             }
         }
     }
@@ -58,10 +49,8 @@ namespace UnityEngine
     public partial class ParticleSystem : Component
     {
         public float duration { get; set; } = 5f;
-        public bool loop { get; set; }
         public float time { get; private set; }
         public bool isPlaying { get; private set; }
-        public bool isStopped { get { return !isPlaying; } }
 
         /// <summary>Starts the system, and with withChildren the systems under it.</summary>
         public void Play(bool withChildren)
@@ -99,7 +88,7 @@ namespace UnityEngine
                 return;
             }
             time += Time.deltaTime;
-            if (time >= duration && !loop)
+            if (time >= duration)
             {
                 isPlaying = false;
             }

@@ -80,9 +80,9 @@ namespace UnityEngine
         }
 
         /// <summary>Clones a GameObject with its components and children (or a component with its
-        /// GameObject), as the engine does: public and [SerializeField] fields are copied, and
-        /// references inside the cloned hierarchy point at the clones. The clone is placed (at the
-        /// original's world place unless given one) before its Awake and OnEnable.</summary>
+        /// GameObject), as the engine does: public fields and the engine components' settings are
+        /// copied, and references inside the cloned hierarchy point at the clones. The clone is
+        /// placed (at the original's world place unless given one) before its Awake and OnEnable.</summary>
         static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation)
         {
             if (original == null)
@@ -125,7 +125,7 @@ namespace UnityEngine
                 {
                     // The engine's own components keep their settings in properties, all copied.
                     bool engineSetting = t.Assembly == typeof(Object).Assembly && f.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute));
-                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && !engineSetting)
+                    if ((!f.IsPublic && !engineSetting)
                         || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType))
                     {
                         continue;
@@ -187,36 +187,13 @@ namespace UnityEngine
                 obj.destroyed = true;
             }
         }
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-        }
     }
-
-    /// <summary>Marks a private field as one the engine copies and saves.</summary>
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class AddComponentMenu : Attribute
     {
         public AddComponentMenu(string menuName) { }
     }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public class RequireComponent : Attribute
-    {
-        public RequireComponent(Type type) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute
-    {
-        public TooltipAttribute(string tooltip) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class HideInInspector : Attribute { }
 }
 
 namespace UnityEngine.Serialization

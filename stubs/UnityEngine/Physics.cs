@@ -18,10 +18,6 @@ namespace UnityEngine
             set { enabledFlag = value; }
         }
 
-        public bool isTrigger { get; set; }
-
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-
         internal bool Queryable
         {
             get { return enabledFlag && !destroyed && gameObject.activeInHierarchy; }
@@ -141,13 +137,10 @@ namespace UnityEngine
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
     }
 
     public static partial class Physics
     {
-        public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
 
         static IEnumerable<Collider> Colliders(int layerMask)
         {
@@ -186,11 +179,6 @@ namespace UnityEngine
             return hits.ToArray();
         }
 
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance)
-        {
-            return RaycastAll(origin, direction, maxDistance, DefaultRaycastLayers);
-        }
-
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default(RaycastHit);
@@ -206,16 +194,6 @@ namespace UnityEngine
             return found;
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-        {
-            return Raycast(origin, direction, out hitInfo, maxDistance, DefaultRaycastLayers);
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
-        }
-
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
         {
             var found = new List<Collider>();
@@ -227,11 +205,6 @@ namespace UnityEngine
                 }
             }
             return found.ToArray();
-        }
-
-        public static Collider[] OverlapSphere(Vector3 position, float radius)
-        {
-            return OverlapSphere(position, radius, AllLayers);
         }
 
         public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask)
@@ -249,8 +222,6 @@ namespace UnityEngine
         public Vector3 direction;
 
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-
-        public Vector3 GetPoint(float distance) { return origin + direction * distance; }
     }
 
     /// <summary>A body's mass, kinematic flag and velocity; forces change the velocity at once.</summary>
@@ -258,11 +229,8 @@ namespace UnityEngine
     {
         public float mass { get; set; } = 1f;
         public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
 
         public Vector3 position
         {

@@ -55,10 +55,6 @@ namespace UnityEngine
 
         public void SetPixel(int x, int y, Color color) { SetPixelRaw(x, y, color); }
 
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-
-        public void SetPixels(Color[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
-
         public bool Resize(int width, int height, TextureFormat format, bool hasMipMap)
         {
             Resize(width, height);
@@ -173,8 +169,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-
         public bool isPartOfStaticBatch { get; internal set; }
     }
 
@@ -185,7 +179,6 @@ namespace UnityEngine
         public Vector3[] vertices { get; set; } = new Vector3[0];
         public Vector3[] normals { get; set; } = new Vector3[0];
         public Vector2[] uv { get; set; } = new Vector2[0];
-        public Color[] colors { get; set; } = new Color[0];
         public int[] triangles { get; set; } = new int[0];
         public int vertexCount { get { return vertices.Length; } }
 
@@ -194,31 +187,8 @@ namespace UnityEngine
             vertices = new Vector3[0];
             normals = new Vector3[0];
             uv = new Vector2[0];
-            colors = new Color[0];
             triangles = new int[0];
         }
-
-        public void RecalculateNormals()
-        {
-            var n = new Vector3[vertices.Length];
-            for (int i = 0; i + 2 < triangles.Length; i += 3)
-            {
-                Vector3 a = vertices[triangles[i]], b = vertices[triangles[i + 1]], c = vertices[triangles[i + 2]];
-                Vector3 face = Vector3.Cross(b - a, c - a);
-                n[triangles[i]] += face;
-                n[triangles[i + 1]] += face;
-                n[triangles[i + 2]] += face;
-            }
-            for (int i = 0; i < n.Length; i++)
-            {
-                n[i] = n[i].normalized;
-            }
-            normals = n;
-        }
-
-        public void RecalculateBounds() { }
-
-        public void Optimize() { }
 
         internal Mesh Copy()
         {
@@ -228,7 +198,6 @@ namespace UnityEngine
                 vertices = (Vector3[])vertices.Clone(),
                 normals = (Vector3[])normals.Clone(),
                 uv = (Vector2[])uv.Clone(),
-                colors = (Color[])colors.Clone(),
                 triangles = (int[])triangles.Clone(),
             };
         }
@@ -265,7 +234,6 @@ namespace UnityEngine
             vertices = v.ToArray();
             normals = n.Count == v.Count ? n.ToArray() : new Vector3[0];
             uv = u.Count == v.Count ? u.ToArray() : new Vector2[0];
-            colors = new Color[0];
             triangles = t.ToArray();
         }
     }
@@ -274,7 +242,6 @@ namespace UnityEngine
     {
         public Mesh mesh { get; set; }
         public Matrix4x4 transform { get; set; }
-        public int subMeshIndex { get; set; }
     }
 
     public partial class MeshFilter : Component
@@ -330,23 +297,6 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float fieldOfView { get; set; } = 60f;
         public float depth { get; set; }
-        public int renderCount { get; private set; }
-
-        public static Camera main
-        {
-            get
-            {
-                foreach (GameObject go in GameObject.scene)
-                {
-                    Camera c = go.GetComponent<Camera>();
-                    if (c != null && c.isActiveAndEnabled && go.CompareTag("MainCamera"))
-                    {
-                        return c;
-                    }
-                }
-                return null;
-            }
-        }
 
         public int pixelWidth
         {
@@ -362,7 +312,6 @@ namespace UnityEngine
         /// background colour.</summary>
         public void Render()
         {
-            renderCount++;
             if (targetTexture != null)
             {
                 targetTexture.Fill(backgroundColor);

@@ -1,11 +1,10 @@
 // Stand-in for the engine's Transform: a parent hierarchy with local and world position, rotation
 // and scale kept in step (world scale ignores skew, as the engine's lossyScale does).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public partial class Transform : Component, IEnumerable
+    public partial class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -24,16 +23,9 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform root
-        {
-            get { return parentTransform == null ? this : parentTransform.root; }
-        }
-
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
-
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
 
@@ -100,18 +92,6 @@ namespace UnityEngine
             set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
@@ -144,36 +124,6 @@ namespace UnityEngine
             Vector3 local = Quaternion.Inverse(rotation) * (point - position);
             Vector3 s = lossyScale;
             return new Vector3(Div(local.x, s.x), Div(local.y, s.y), Div(local.z, s.z));
-        }
-
-        public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-
-        public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-
-        public void Translate(Vector3 translation) { localPosition += translation; }
-
-        public bool IsChildOf(Transform other)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform)
-            {
-                if (t == other)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public Transform Find(string childName)
-        {
-            foreach (Transform child in children)
-            {
-                if (child.name == childName)
-                {
-                    return child;
-                }
-            }
-            return null;
         }
     }
 }
