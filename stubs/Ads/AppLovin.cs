@@ -19,6 +19,4 @@ public static class AppLovin
     public static bool IsIncentInterstitialReady() { return incentInterstitial; }
 
     public static void ShowInterstitial() { interstitial = false; }
-
-    public static void ShowRewardedInterstitial() { incentInterstitial = false; }
 }

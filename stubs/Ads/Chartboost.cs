@@ -1,5 +1,5 @@
 // Stand-in for the Chartboost SDK: ads are cached per location when asked for (filled with a blank
-// ad at once); a shown interstitial leaves the cache and stays visible until it is closed.
+// ad at once); a shown interstitial leaves the cache and stays visible.
 using System.Collections.Generic;
 
 namespace ChartboostSDK
@@ -43,8 +43,6 @@ namespace ChartboostSDK
         {
             impressionVisible = cached.Remove("interstitial/" + location);
         }
-
-        public static void closeImpression() { impressionVisible = false; }
 
         public static bool isImpressionVisible() { return impressionVisible; }
     }
