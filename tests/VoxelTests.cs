@@ -91,7 +91,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void Senders_ReachOnlyTheReceiversOfTheirTypeOnTheTarget()
+    public void SendersReachOnlyTheReceiversOfTheirTypeOnTheTarget()
     {
         GameObject target = Listener("Target");
         Listener("Other");
@@ -106,7 +106,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void DisplaySignals_TintShowAndReportTheBlock()
+    public void DisplaySignalsTintShowAndReportTheBlock()
     {
         GameObject block = Block("B", 2f, 3f);
         Frames(1);
@@ -138,7 +138,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void PlacementSignals_MoveTheBlockAndEaseOrHideItsMesh()
+    public void PlacementSignalsMoveTheBlockAndEaseOrHideItsMesh()
     {
         GameObject block = Block("B", 0f);
         Collider collider = block.GetComponent<BoxCollider>();
@@ -180,7 +180,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void SetupAndRigidBodyEnable_RegisterAndReportTheFall()
+    public void SetupAndRigidBodyEnableRegisterAndReportTheFall()
     {
         GameObject core = Block("Core", 0f), hover = Block("Hover", 1f), plain = Block("Plain", 2f);
         GameObject hovers = Listener("Hovers"), group = Listener("Group");
@@ -207,7 +207,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void CutOffBlocks_FallAfterTheDelayTheirDistanceGives()
+    public void CutOffBlocksFallAfterTheDelayTheirDistanceGives()
     {
         GameObject top = Block("Top", 0f, 1f);
         GameObject[] line = Structure(Block("Core", 0f), Block("A", 1f), Block("B", 2f), Block("C", 3f), top);
@@ -229,7 +229,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void Pause_HoldsTheFall()
+    public void PauseHoldsTheFall()
     {
         GameObject[] line = Structure(Block("Core", 0f), Block("A", 1f), Block("B", 2f));
         sendObject.SendSignal(line[1], "RigidBodyEnable", manager);
@@ -245,7 +245,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void RecallAndDismiss_ReturnBlocksToThePool()
+    public void RecallAndDismissReturnBlocksToThePool()
     {
         GameObject a = Structure(Block("Core", 0f), Block("A", 1f))[1];
         GameObject group = Listener("Group");
@@ -283,7 +283,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void AdjacentNodes_HideTheFacesTheyShareWhileConnected()
+    public void AdjacentNodesHideTheFacesTheyShareWhileConnected()
     {
         GameObject core = Block("Core", 0f), a = Block("A", 1f), b = Block("B", 1f, 1f), elsewhere = Block("Elsewhere", -1f);
         elsewhere.transform.parent = null;
@@ -313,7 +313,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void NodeWithoutVoxel_WalksItsNeighbours()
+    public void NodeWithoutVoxelWalksItsNeighbours()
     {
         GameObject bare = new GameObject("Bare", typeof(BoxCollider), typeof(VoxelNodeRoot), typeof(VoxelNode));
         bare.transform.parent = manager.transform;
@@ -332,7 +332,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void RootAndConnectedNodes_SetWhoHoldsTheNet()
+    public void RootAndConnectedNodesSetWhoHoldsTheNet()
     {
         GameObject[] line = Structure(Block("Core", 0f), Block("A", 1f), Block("B", 2f));
         List<string> lost = new List<string>();
@@ -360,7 +360,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void VoxelNodes_TintSpriteAndCombineVoxels()
+    public void VoxelNodesTintSpriteAndCombineVoxels()
     {
         GameObject[] blocks = { Block("A", 0f), Block("B", 1f), Block("C", 2f) };
         Frames(1);
@@ -401,7 +401,7 @@ public class VoxelTests : SceneTest
     static Color Shade(GameObject lamp) { return lamp.GetComponent<Renderer>().material.color; }
 
     [Fact]
-    public void FlashColor_RunsItsCycleUntilStopped()
+    public void FlashColorRunsItsCycleUntilStopped()
     {
         GameObject lamp = Lamp("Lamp");
         uScriptAct_ColorSettingsFlashColor flash = new uScriptAct_ColorSettingsFlashColor();
@@ -429,7 +429,7 @@ public class VoxelTests : SceneTest
     }
 
     [Fact]
-    public void FlashColors_StartEachTargetUnlessRunningAndStopThemAll()
+    public void FlashColorsStartEachTargetUnlessRunningAndStopThemAll()
     {
         GameObject a = Lamp("A"), b = Lamp("B");
         GameObject[] targets = { a, null, new GameObject("Plain"), b, a };
