@@ -51,10 +51,9 @@ static class Program
         blocks[0].GetComponent<uScript_ReceiveSignalInt>().OnIncomingSignal(blocks[0], "SetSpecialType", (int)VoxelBehavior.Type.PowerCore);
         Time.Step(Frame, 40);
 
-        // The core is set up last, so its walk hands every block its distance to it.
         Console.WriteLine("Setting the blocks up for gameplay (times from now):");
         since = Time.time;
-        for(int i = blocks.Length - 1; i >= 0; i--)
+        for(int i = 0; i < blocks.Length; i++)
         {
             sendGameObject.SendSignal(blocks[i], "SetupForGameplay", manager);
         }

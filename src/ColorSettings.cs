@@ -57,6 +57,8 @@ public class ColorSettings : MonoBehaviour
         }
 
         looping = false;
+        // A stopped flash ends with its fade: no off hold follows.
+        stepTimes[3] = 0f;
 
         if(immediate || step == 3)
         {

@@ -38,7 +38,7 @@ public class PersistentData : SingletonMonoBehavior<PersistentData>
             get { return dataValue; }
         }
 
-        /// <summary>Writes as Set does, without the lookup; a removed element writes nothing.</summary>
+        /// <summary>Writes as Set does; a removed element writes nothing.</summary>
         public void SetValue(string key, string collection, DataType type, T value)
         {
             if(!removed)
@@ -166,7 +166,7 @@ public class PersistentData : SingletonMonoBehavior<PersistentData>
     readonly Store<string> strings = new Store<string>();
 
     /// <summary>The slots a type stands for: itself, or both for All.</summary>
-    static IEnumerable<DataType> Slots(DataType type)
+    internal static IEnumerable<DataType> Slots(DataType type)
     {
         for(DataType slot = DataType.Persistent; slot < DataType.All; ++slot)
         {
@@ -256,6 +256,13 @@ public class PersistentData : SingletonMonoBehavior<PersistentData>
         floats.Clear(collection, type);
         longs.Clear(collection, type);
         strings.Clear(collection, type);
+    }
+
+    /// <summary>The values go with the store: cached elements read as Removed once it is gone.</summary>
+    protected override void OnDestroy()
+    {
+        Clear(DataType.All);
+        base.OnDestroy();
     }
 
     public List<string> GetBoolKeys(string collection, DataType type)

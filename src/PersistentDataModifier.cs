@@ -22,19 +22,16 @@ public class PersistentDataModifier : MonoBehaviour
             return false;
         }
 
-        for(PersistentData.DataType slot = PersistentData.DataType.Persistent; slot < PersistentData.DataType.All; ++slot)
+        foreach(PersistentData.DataType slot in PersistentData.Slots(type))
         {
-            if(type == slot || type == PersistentData.DataType.All)
+            int stored = 0;
+            PersistentData.DataBase<int> element = PersistentData.Instance.GetIntElementForCaching(key, collection, slot);
+            if(addValue && element != null)
             {
-                int stored = 0;
-                PersistentData.DataBase<int> element = PersistentData.Instance.GetIntElementForCaching(key, collection, slot);
-                if(addValue && element != null)
-                {
-                    stored = element.DataValue;
-                }
-
-                PersistentData.Instance.SetInt(key, collection, slot, stored + value);
+                stored = element.DataValue;
             }
+
+            PersistentData.Instance.SetInt(key, collection, slot, stored + value);
         }
 
         return true;

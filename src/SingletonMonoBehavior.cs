@@ -20,13 +20,6 @@ public class SingletonMonoBehavior<T> : MonoBehaviour where T : SingletonMonoBeh
 
     protected virtual void Awake()
     {
-        if(instance != null && instance != this)
-        {
-            // A second copy of a manager removes itself; the first one stays in charge.
-            Destroy(this);
-            return;
-        }
-
         instance = (T)this;
     }
 

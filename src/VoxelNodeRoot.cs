@@ -7,6 +7,7 @@ using UnityEngine;
 public class VoxelNodeRoot : MonoBehaviour
 {
     VoxelNode root;
+    bool walked;
 
     void Awake()
     {
@@ -18,19 +19,22 @@ public class VoxelNodeRoot : MonoBehaviour
     {
         root = node;
         enabled = (root != null);
-
-        if(root != null)
-        {
-            // Hands every node the root and its distance to it, once: done each frame, this walk
-            // would stop the connection walk at the nodes it marks.
-            root.SetRoot(root);
-        }
+        walked = false;
     }
 
     void Update()
     {
         if(root != null)
         {
+            if(!walked)
+            {
+                // Hands every node the root and its distance to it, once, on the first frame after
+                // SetRoot, when the blocks set up with it have found their neighbours. Done each
+                // frame, this walk would stop the connection walk at the nodes it marks.
+                walked = true;
+                root.SetRoot(root);
+            }
+
             root.ConnectedRootUpdate();
         }
     }

@@ -55,6 +55,14 @@ public class PersistentDataTests : SceneTest
         data.RemoveInt("lives", "Default", Saved);
         node.In("lives", "Default", Saved, -1, out value);
         Assert.Equal(-1, value);
+
+        // The values go with the store: a node's element from a destroyed one is not read again.
+        data.SetInt("lives", "Default", Saved, 5);
+        node.In("lives", "Default", Saved, 0, out value);
+        Object.DestroyImmediate(data.gameObject);
+        Store();
+        node.In("lives", "Default", Saved, -1, out value);
+        Assert.Equal(-1, value);
     }
 
     [Fact]

@@ -57,13 +57,12 @@ public class VoxelTests : SceneTest
         return block;
     }
 
-    /// <summary>Sets the blocks up round the first, the power core, which is set up last as the game
-    /// does so that its walk hands each block its distance to it.</summary>
+    /// <summary>Sets the blocks up round the first, the power core, which is set up first.</summary>
     GameObject[] Structure(params GameObject[] blocks)
     {
         Frames(1);
         SendInt(blocks[0], "SetSpecialType", (int)VoxelBehavior.Type.PowerCore);
-        foreach(GameObject block in blocks.Reverse())
+        foreach(GameObject block in blocks)
         {
             sendObject.SendSignal(block, "SetupForGameplay", manager);
         }
@@ -426,6 +425,11 @@ public class VoxelTests : SceneTest
         Near(Color.Lerp(Color.white, Color.red, 0.2f), Shade(lamp));
         Frames(63);
         Near(Color.white, Shade(lamp));
+
+        // The stopped flash is over: a new one starts even without Reset.
+        flash.In(lamp, Color.blue, 0.5f, 0.5f, 0.25f, 0.25f, false, false);
+        Frames(15);
+        Near(Color.blue, Shade(lamp));
     }
 
     [Fact]
