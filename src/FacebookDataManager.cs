@@ -64,7 +64,6 @@ public class FacebookDataManager : SocialServiceManager<FacebookDataManager>
         request.to = ids;
         request.message = message;
         request.title = title;
-        request.data = data;
         SendRequest(request, onComplete);
     }
 }

@@ -22,7 +22,6 @@ public class GoogleBillingData
     /// <summary>While true, purchase events are held; turning it off sends the held ones in order.</summary>
     public bool QueuePurchaseEvents
     {
-        get { return queuePurchaseEvents; }
         set
         {
             queuePurchaseEvents = value;

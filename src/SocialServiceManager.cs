@@ -41,7 +41,7 @@ public abstract class SocialServiceManager<T> : SingletonMonoBehavior<T> where T
             if(players != null)
             {
                 usersLoadedAt = Time.realtimeSinceStartup;
-                data.SetUsers(players.Select(p => ToUser(p, leaderboardId)).ToList());
+                data.SetUsers(players.Select(p => ToUser(p, leaderboardId)));
             }
         });
         return true;

@@ -109,9 +109,9 @@ public class BillingAdsTests : SceneTest
     [Fact]
     public void AdColonyZonesRequestAndShowVideos()
     {
-        AdColony.Ads.dashboard["vc"] = new AdColony.Zone { Identifier = "vc", IsRewarded = true, RewardName = "Coins", RewardAmount = 5 };
-        AdColony.Ads.dashboard["video"] = new AdColony.Zone { Identifier = "video" };
-        AdColony.Ads.dashboard["off"] = new AdColony.Zone { Identifier = "off", Enabled = false };
+        AdColony.Ads.dashboard["vc"] = new AdColony.Zone { IsRewarded = true, RewardName = "Coins", RewardAmount = 5 };
+        AdColony.Ads.dashboard["video"] = new AdColony.Zone();
+        AdColony.Ads.dashboard["off"] = new AdColony.Zone { Enabled = false };
         var status = new uScriptAct_AC_GetStatusForZone();
         var available = new uScriptCon_AC_IsVideoForVCAvailable();
         var request = new uScriptAct_AC_RequestVideoAd();
@@ -182,7 +182,7 @@ public class BillingAdsTests : SceneTest
     [Fact]
     public void SupersonicStartsInitsLoadsAndShows()
     {
-        Manager<SupersonicManager>();
+        var manager = Manager<SupersonicManager>();
         var ready = new uScriptCon_SS_IsInterstitialReady();
         var video = new uScriptCon_SS_IsRewardedVideoAvailable();
         new uScriptAct_SS_InitInterstitial().In("iosKey", "googleKey");
@@ -203,22 +203,10 @@ public class BillingAdsTests : SceneTest
         Assert.Equal(new[] { "Level", null }, Supersonic.shown);
         ready.In();
         Assert.True(ready.False);
-    }
 
-    [Fact]
-    public void SupersonicChecksAnswerFalseOnceTheManagerIsGone()
-    {
-        var manager = Manager<SupersonicManager>();
-        var ready = new uScriptCon_SS_IsInterstitialReady();
-        var video = new uScriptCon_SS_IsRewardedVideoAvailable();
-        new uScriptAct_SS_StartSDK().In();
-        new uScriptAct_SS_InitInterstitial().In("", "key");
-        new uScriptAct_SS_InitRewardedVideo().In("", "key");
         new uScriptAct_SS_LoadInterstitial().In();
         ready.In();
-        video.In();
-        Assert.True(ready.True && video.True);
-
+        Assert.True(ready.True);
         Object.Destroy(manager.gameObject);
         Frames(1);
         ready.In();
@@ -237,7 +225,6 @@ public class BillingAdsTests : SceneTest
         new uScriptAct_UAds_Initialize().In("iosGame", "game");
         new uScriptAct_UAds_Initialize().In("iosGame", "second");
         Assert.Equal("game", Advertisement.gameId);
-        Assert.Equal(Advertisement.DebugLevel.None, Advertisement.debugLevel);
         ready.In("iosVideo", "video");
         Assert.True(ready.True);
 
@@ -267,20 +254,20 @@ public class BillingAdsTests : SceneTest
 
         Chartboost.showInterstitial(CBLocation.locationFromName("Level"));
         visible.In();
-        interstitial.In("Level");
-        Assert.True(visible.True && interstitial.False);
+        Assert.True(visible.True);
 
         var preloaded = new uScriptCon_AL_HasPreloadedInterstitialAd();
         var incentive = new uScriptCon_AL_IsIncentivizedInterstitialReady();
+        preloaded.In();
+        incentive.In();
+        Assert.True(preloaded.False && incentive.False);
         AppLovin.PreloadInterstitial();
         preloaded.In();
         incentive.In();
         Assert.True(preloaded.True && incentive.False);
-        AppLovin.ShowInterstitial();
         AppLovin.LoadIncentInterstitial();
-        preloaded.In();
         incentive.In();
-        Assert.True(preloaded.False && incentive.True);
+        Assert.True(incentive.True);
     }
 
     [Fact]

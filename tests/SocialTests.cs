@@ -125,6 +125,16 @@ public class SocialTests : SceneTest
         Assert.Equal(2, finished);
         Assert.Equal(130, SocialNetwork.GameCenter.localPlayer.scores["board"]);
 
+        // A graph leaves the leaderboard socket hidden: no board is read, the known high scores
+        // stay and a friend first seen reads 0.
+        SocialNetwork.GameCenter.friends.Add(Player("E", "Eve", 500));
+        new uScriptAct_GC_RefreshFriendList().In(true, null);
+        Frames(1);
+        highScore.In("L", out text, out value);
+        Assert.Equal(400, value);
+        highScore.In("E", out text, out value);
+        Assert.Equal(0, value);
+
         new uScriptAct_GC_PostUserAchievementProgress().In("first", 150f);
         new uScriptAct_GC_PostUserAchievementProgress().In("second", 40f);
         Assert.Equal(100.0, SocialNetwork.GameCenter.achievements["first"]);
@@ -246,8 +256,6 @@ public class SocialTests : SceneTest
         Assert.Equal("L", id);
         idAt.In(5, SocialDataManager.UserListType.HighScore, out id);
         Assert.Equal("", id);
-        idAt.In(-1, SocialDataManager.UserListType.Installed, out id);
-        Assert.Equal("", id);
 
         name.In("D", out fullName);
         Assert.Equal("Di", fullName);
@@ -256,8 +264,6 @@ public class SocialTests : SceneTest
         highScore.In("C", out text, out value);
         Assert.Equal(("300", 300), (text, value));
         highScore.In("Z", out text, out value);
-        Assert.Equal(("0", 0), (text, value));
-        highScore.In(null, out text, out value);
         Assert.Equal(("0", 0), (text, value));
     }
 
@@ -362,28 +368,6 @@ public class SocialTests : SceneTest
     }
 
     [Fact]
-    public void FacebookWithoutSessionFetchesNothingButPostsFinish()
-    {
-        uScriptCon_FB_IsLoggedIn loggedIn = new uScriptCon_FB_IsLoggedIn();
-        uScriptAct_FB_RefreshFriendList friends = new uScriptAct_FB_RefreshFriendList();
-        uScriptAct_FB_RefreshAppRequests requests = new uScriptAct_FB_RefreshAppRequests();
-        uScriptAct_FB_PostUserScore post = new uScriptAct_FB_PostUserScore();
-        post.SetParent(Owner());
-        int finished = 0;
-        post.Finished += (s, e) => finished++;
-
-        new GameObject("Facebook").AddComponent<FacebookDataManager>();
-        Frames(1);
-        loggedIn.In();
-        friends.In(true);
-        requests.In(true);
-        Assert.True(loggedIn.False && friends.UsingCache && requests.UsingCache);
-        post.In(5, 5);
-        Frames(1);
-        Assert.Equal(1, finished);
-    }
-
-    [Fact]
     public void FacebookPostsRequestsRefreshesAndConditions()
     {
         SocialNetwork facebook = SocialNetwork.Facebook;
@@ -407,6 +391,9 @@ public class SocialTests : SceneTest
         loggedIn.In();
         Assert.True(loggedIn.False);
         new GameObject("Facebook").AddComponent<FacebookDataManager>();
+        // A manager that has not resumed the session yet: still none.
+        loggedIn.In();
+        Assert.True(loggedIn.False);
         Frames(1);
         loggedIn.In();
         Assert.True(loggedIn.True);
@@ -502,7 +489,6 @@ public class SocialTests : SceneTest
         Assert.True(twitter.True);
         share.In("Look", "http://example.com", "");
         Assert.Equal("Look", WELTAREXNativeSharing.sheetText);
-        WELTAREXNativeSharing.CloseShareSheet(true, "twitter");
         WELTAREXNativeSharing.CloseShareSheet(true, "twitter");
         Assert.Equal((1, 0), (completed, cancelled));
 

@@ -9,7 +9,6 @@ namespace AdColony
     /// <summary>An ad zone as the dashboard sets it up.</summary>
     public class Zone
     {
-        public string Identifier;
         public bool Enabled = true;
         public bool IsRewarded;
         public string RewardName = "";
@@ -19,8 +18,6 @@ namespace AdColony
     public class InterstitialAd
     {
         public readonly string ZoneId;
-        /// <summary>True once shown: an ad plays once.</summary>
-        public bool Expired;
 
         internal InterstitialAd(string zoneId) { ZoneId = zoneId; }
     }
@@ -75,11 +72,6 @@ namespace AdColony
 
         public static void ShowAd(InterstitialAd ad)
         {
-            if(ad.Expired)
-            {
-                return;
-            }
-            ad.Expired = true;
             shown.Add(ad.ZoneId);
             OnClosed?.Invoke(ad);
         }

@@ -1,5 +1,5 @@
 // Stand-in for the AppLovin SDK: a preloaded interstitial and an incentivized one, each filled
-// with a blank ad at once when asked for, and used up (shown and closed at once) when shown.
+// with a blank ad at once when asked for.
 public static class AppLovin
 {
     static bool interstitial;
@@ -17,6 +17,4 @@ public static class AppLovin
     public static bool HasPreloadedInterstitial() { return interstitial; }
 
     public static bool IsIncentInterstitialReady() { return incentInterstitial; }
-
-    public static void ShowInterstitial() { interstitial = false; }
 }

@@ -4,10 +4,9 @@ namespace AudienceNetwork
 {
     public class InterstitialAd
     {
-        public readonly string placementId;
         bool loaded;
 
-        public InterstitialAd(string placementId) { this.placementId = placementId; }
+        public InterstitialAd(string placementId) { }
 
         public void LoadAd() { loaded = true; }
 

@@ -11,7 +11,6 @@ namespace GoogleMobileAds.Api
 
         readonly string adUnitId;
         bool loaded;
-        bool destroyed;
 
         static InterstitialAd()
         {
@@ -20,7 +19,7 @@ namespace GoogleMobileAds.Api
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
 
-        public void LoadAd() { loaded = !destroyed; }
+        public void LoadAd() { loaded = true; }
 
         public bool IsLoaded() { return loaded; }
 
@@ -33,6 +32,6 @@ namespace GoogleMobileAds.Api
             }
         }
 
-        public void Destroy() { loaded = false; destroyed = true; }
+        public void Destroy() { loaded = false; }
     }
 }

@@ -10,7 +10,7 @@ public static class WELTAREXNativeSharing
     public static bool shareSheetAvailable, facebookAvailable, twitterAvailable;
 
     /// <summary>What the open sheet holds; null when no sheet is open.</summary>
-    public static string sheetText, sheetURL, sheetImagePath;
+    public static string sheetText;
 
     static Action<bool, string> report;
 
@@ -19,7 +19,7 @@ public static class WELTAREXNativeSharing
         Time.Resetting += () =>
         {
             shareSheetAvailable = facebookAvailable = twitterAvailable = false;
-            sheetText = sheetURL = sheetImagePath = null;
+            sheetText = null;
             report = null;
         };
     }
@@ -38,8 +38,6 @@ public static class WELTAREXNativeSharing
             return;
         }
         sheetText = text;
-        sheetURL = url;
-        sheetImagePath = imagePath;
         report = onClosed;
     }
 
@@ -48,7 +46,7 @@ public static class WELTAREXNativeSharing
     {
         Action<bool, string> closed = report;
         report = null;
-        sheetText = sheetURL = sheetImagePath = null;
+        sheetText = null;
         if (closed != null)
         {
             closed(shared, activity);

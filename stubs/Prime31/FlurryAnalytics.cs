@@ -18,17 +18,15 @@ namespace Prime31
         /// <summary>The API key of each session started.</summary>
         public static readonly List<string> sessions = new List<string>();
         public static readonly List<FlurryEvent> events = new List<FlurryEvent>();
-        public static bool logging;
 
         static FlurryAnalytics()
         {
-            UnityEngine.Time.Resetting += () => { sessions.Clear(); events.Clear(); logging = false; };
+            UnityEngine.Time.Resetting += () => { sessions.Clear(); events.Clear(); };
         }
 
         public static void startSession(string apiKey, bool enableLogging)
         {
             sessions.Add(apiKey);
-            logging = enableLogging;
         }
 
         public static void logEvent(string eventName, bool isTimed)

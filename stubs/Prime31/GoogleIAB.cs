@@ -31,7 +31,6 @@ namespace Prime31
 
         public static string publicKey;
         public static bool autoVerifySignatures;
-        public static bool logging;
 
         public static event Action billingSupportedEvent;
         public static event Action<List<GoogleSkuInfo>> queryInventorySucceededEvent;
@@ -46,7 +45,7 @@ namespace Prime31
                 owned.Clear();
                 paid.Clear();
                 publicKey = null;
-                autoVerifySignatures = logging = false;
+                autoVerifySignatures = false;
             };
         }
 
@@ -58,7 +57,7 @@ namespace Prime31
 
         public static void setAutoVerifySignatures(bool verify) { autoVerifySignatures = verify; }
 
-        public static void enableLogging(bool enable) { logging = enable; }
+        public static void enableLogging(bool enable) { }
 
         /// <summary>Answers with the listed products the store holds.</summary>
         public static void queryInventory(string[] productIds)

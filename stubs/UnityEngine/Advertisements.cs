@@ -16,7 +16,7 @@ namespace UnityEngine.Advertisements
             Time.Resetting += () =>
             {
                 shown.Clear();
-                isInitialized = testMode = debugMode = false;
+                isInitialized = debugMode = false;
                 gameId = null;
                 debugLevel = DebugLevel.None;
             };
@@ -26,14 +26,12 @@ namespace UnityEngine.Advertisements
         public static bool isSupported { get { return true; } }
         public static bool isInitialized { get; private set; }
         public static string gameId { get; private set; }
-        public static bool testMode { get; private set; }
         public static bool debugMode { get; set; }
         public static DebugLevel debugLevel { get; set; }
 
         public static void Initialize(string appId, bool test)
         {
             gameId = appId;
-            testMode = test;
             isInitialized = !string.IsNullOrEmpty(appId);
         }
 
