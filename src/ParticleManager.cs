@@ -97,7 +97,7 @@ public class ParticleManager : SingletonMonoBehavior<ParticleManager>
         for(int i = spawned.Count - 1; i >= 0; i--)
         {
             SpawnedPfx pfx = spawned[i];
-            bool active = pfx.system.gameObject.activeInHierarchy;
+            bool active = pfx.system != null && pfx.system.gameObject.activeInHierarchy;
             if(active && pfx.system.isPlaying)
             {
                 continue;

@@ -1,4 +1,4 @@
-// Stand-in for the engine's player services: Debug's log, the Application and the Screen and
+// Stand-in for the engine's player services: Debug's error log, the Application and the Screen and
 // Display of an Android device (the build defines UNITY_ANDROID). The host may change the screen.
 using System;
 
@@ -6,21 +6,16 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
-        Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17, tvOS = 31,
+        WindowsPlayer = 2, IPhonePlayer = 8, Android = 11,
     }
 
     public static partial class Debug
     {
-        public static bool isDebugBuild { get; set; } = true;
+        public static bool isDebugBuild { get { return true; } }
 
-        public static void Log(object message) { Write("", message); }
-        public static void LogError(object message) { Write("Error: ", message); }
-
-        static void Write(string kind, object message)
+        public static void LogError(object message)
         {
-            string line = kind + (message == null ? "Null" : message.ToString());
-            Console.Error.WriteLine(line);
+            Console.Error.WriteLine("Error: " + message);
         }
     }
 
@@ -31,8 +26,6 @@ namespace UnityEngine
 
     public partial struct Resolution
     {
-        public int width { get; set; }
-        public int height { get; set; }
         public int refreshRate { get; set; }
     }
 
@@ -45,12 +38,12 @@ namespace UnityEngine
 
         public static Resolution currentResolution
         {
-            get { return new Resolution { width = width, height = height, refreshRate = refreshRate }; }
+            get { return new Resolution { refreshRate = refreshRate }; }
         }
     }
 
     public partial class Display
     {
-        public static Display[] displays { get; set; } = { new Display() };
+        public static Display[] displays { get; } = { new Display() };
     }
 }

@@ -16,8 +16,6 @@ namespace UnityEngine
         bool activeSelfFlag = true;
         int layerIndex;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, new Type[0]) { }
 
         public GameObject(string name, params Type[] components)
@@ -156,7 +154,7 @@ namespace UnityEngine
         {
             foreach (Component c in components)
             {
-                if (c is T found && !c.destroyed)
+                if (c is T found)
                 {
                     return found;
                 }
@@ -168,7 +166,7 @@ namespace UnityEngine
         {
             foreach (Component c in components)
             {
-                if (type.IsInstanceOfType(c) && !c.destroyed)
+                if (type.IsInstanceOfType(c))
                 {
                     return c;
                 }
@@ -181,7 +179,7 @@ namespace UnityEngine
             var found = new List<T>();
             foreach (Component c in components)
             {
-                if (c is T t && !c.destroyed)
+                if (c is T t)
                 {
                     found.Add(t);
                 }
@@ -228,14 +226,18 @@ namespace UnityEngine
                 copy.name = c.name;
                 clone.Attach(copy);
                 map[c] = copy;
+                if (c is Behaviour b && !b.enabled)
+                {
+                    ((Behaviour)copy).enabled = false;
+                }
+                if (c is Collider col && !col.enabled)
+                {
+                    ((Collider)copy).enabled = false;
+                }
             }
-            Transform from = source.transform;
             Transform to = clone.transform;
-            to.localPosition = from.localPosition;
-            to.localRotation = from.localRotation;
-            to.localScale = from.localScale;
             to.SetParent(parent, false);
-            foreach (Transform child in from.children)
+            foreach (Transform child in source.transform.children)
             {
                 CloneHierarchy(child.gameObject, to, map);
             }
@@ -254,11 +256,16 @@ namespace UnityEngine
             {
                 child.gameObject.DestroyNow();
             }
-            transform.SetParent(null, true);
+            Transform ownTransform = transform;
+            ownTransform.SetParent(null, true);
             foreach (Component c in components.ToArray())
             {
-                c.DestroyNow();
+                if (c != ownTransform)
+                {
+                    c.DestroyNow();
+                }
             }
+            ownTransform.DestroyNow();
             destroyed = true;
             scene.Remove(this);
         }
@@ -280,11 +287,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
 
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
-
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-
-        public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
 

@@ -62,8 +62,6 @@ namespace UnityEngine
             }
         }
 
-        public void Play() { Play(true); }
-
         public void Stop(bool withChildren)
         {
             foreach (ParticleSystem ps in Systems(withChildren))
@@ -71,10 +69,6 @@ namespace UnityEngine
                 ps.isPlaying = false;
             }
         }
-
-        public void Stop() { Stop(true); }
-
-        public void Clear(bool withChildren) { }
 
         ParticleSystem[] Systems(bool withChildren)
         {

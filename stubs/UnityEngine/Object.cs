@@ -35,11 +35,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
-
         public override bool Equals(object other)
         {
             if (other == null)
@@ -61,7 +56,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Clone(original, null, position, rotation);
+            return Clone(original, position, rotation);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -69,21 +64,16 @@ namespace UnityEngine
             return (T)Instantiate((Object)original, position, rotation);
         }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Clone(original, parent, Vector3.zero, Quaternion.identity);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
-            return (T)Clone(original, null, null, null);
+            return (T)Clone(original, null, null);
         }
 
         /// <summary>Clones a GameObject with its components and children (or a component with its
         /// GameObject), as the engine does: public fields and the engine components' settings are
         /// copied, and references inside the cloned hierarchy point at the clones. The clone is
         /// placed (at the original's world place unless given one) before its Awake and OnEnable.</summary>
-        static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation)
+        static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (original == null)
             {
@@ -105,14 +95,8 @@ namespace UnityEngine
                     CopySerializedFields((Component)pair.Key, (Component)pair.Value, map);
                 }
             }
-            Transform placed = cloneRoot.transform;
-            placed.SetParent(parent, false);
-            placed.localScale = source.transform.localScale;
-            if (parent == null || position.HasValue)
-            {
-                placed.position = position ?? source.transform.position;
-                placed.rotation = rotation ?? source.transform.rotation;
-            }
+            cloneRoot.transform.position = position ?? source.transform.position;
+            cloneRoot.transform.rotation = rotation ?? source.transform.rotation;
             cloneRoot.WakeHierarchy();
             return comp != null ? map[comp] : cloneRoot;
         }
@@ -151,6 +135,16 @@ namespace UnityEngine
                 }
                 return copy;
             }
+            if (value is System.Collections.IList list && value.GetType().IsGenericType)
+            {
+                // A serialized list is the clone's own, as an array is.
+                var copy = (System.Collections.IList)Activator.CreateInstance(value.GetType());
+                foreach (object item in list)
+                {
+                    copy.Add(Remap(item, map));
+                }
+                return copy;
+            }
             return value;
         }
 
@@ -161,11 +155,6 @@ namespace UnityEngine
             {
                 Time.pendingDestroy.Add(obj);
             }
-        }
-
-        public static void Destroy(Object obj, float delay)
-        {
-            Destroy(obj);
         }
 
         public static void DestroyImmediate(Object obj)

@@ -18,11 +18,6 @@ namespace UnityEngine
             set { enabledFlag = value; }
         }
 
-        internal bool Queryable
-        {
-            get { return enabledFlag && !destroyed && gameObject.activeInHierarchy; }
-        }
-
         /// <summary>The world-space distance along a unit ray to this collider, or -1 if missed.</summary>
         internal virtual float Intersect(Vector3 origin, Vector3 dir, out Vector3 normal)
         {
@@ -136,7 +131,6 @@ namespace UnityEngine
         public float distance { get; set; }
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
     public static partial class Physics
@@ -152,7 +146,7 @@ namespace UnityEngine
                 }
                 foreach (Collider c in go.GetComponents<Collider>())
                 {
-                    if (c.Queryable)
+                    if (c.enabled)
                     {
                         yield return c;
                     }
@@ -235,7 +229,6 @@ namespace UnityEngine
         public Vector3 position
         {
             get { return transform.position; }
-            set { transform.position = value; }
         }
 
         public void AddForce(Vector3 force, ForceMode mode)
@@ -252,8 +245,6 @@ namespace UnityEngine
                 default: velocity += force; break;
             }
         }
-
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 
         /// <summary>Pushes the body away from the explosion point (lowered by upwardsModifier), with
         /// the force falling off linearly to zero at the radius; a radius of 0 gives full force at any
@@ -277,11 +268,6 @@ namespace UnityEngine
                 magnitude = explosionForce * (1f - distance / explosionRadius);
             }
             AddForce(offset.normalized * magnitude, mode);
-        }
-
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
-        {
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7 }
+    public enum TextureFormat { RGBA32 = 4, ARGB32 = 5 }
 
     public partial class Texture : Object
     {
@@ -14,8 +14,8 @@ namespace UnityEngine
         int w;
         int h;
 
-        public virtual int width { get { return w; } set { Resize(value, h); } }
-        public virtual int height { get { return h; } set { Resize(w, value); } }
+        public virtual int width { get { return w; } }
+        public virtual int height { get { return h; } }
 
         protected void Resize(int width, int height)
         {
@@ -87,11 +87,7 @@ namespace UnityEngine
             }
         }
 
-        public void ReadPixels(Rect source, int destX, int destY) { ReadPixels(source, destX, destY, true); }
-
         public void Apply(bool updateMipmaps) { }
-
-        public void Apply() { }
 
         public void Compress(bool highQuality) { }
     }
@@ -161,11 +157,6 @@ namespace UnityEngine
                     sharedMaterial = materialInstance;
                 }
                 return materialInstance;
-            }
-            set
-            {
-                materialInstance = value;
-                sharedMaterial = value;
             }
         }
 
@@ -263,11 +254,6 @@ namespace UnityEngine
                 }
                 return instance;
             }
-            set
-            {
-                instance = value;
-                sharedMesh = value;
-            }
         }
     }
 
@@ -291,11 +277,11 @@ namespace UnityEngine
     {
         public RenderTexture targetTexture { get; set; }
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public int cullingMask { get; set; } = -1;
+        public Rect rect { get; } = new Rect(0f, 0f, 1f, 1f);
+        public int cullingMask { get; } = -1;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
-        public float fieldOfView { get; set; } = 60f;
+        public float fieldOfView { get; } = 60f;
         public float depth { get; set; }
 
         public int pixelWidth

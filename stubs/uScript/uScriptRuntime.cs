@@ -19,10 +19,8 @@ public class uScriptEvent : MonoBehaviour
 [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
 public class FriendlyNameAttribute : Attribute
 {
-    public string Name;
-    public string Description;
-    public FriendlyNameAttribute(string name) { Name = name; }
-    public FriendlyNameAttribute(string name, string description) { Name = name; Description = description; }
+    public FriendlyNameAttribute(string name) { }
+    public FriendlyNameAttribute(string name, string description) { }
 }
 
 [AttributeUsage(AttributeTargets.All)]
@@ -48,8 +46,7 @@ public class SocketStateAttribute : Attribute { public SocketStateAttribute(bool
 [AttributeUsage(AttributeTargets.All)]
 public class DefaultValueAttribute : Attribute
 {
-    public object Value;
-    public DefaultValueAttribute(object value) { Value = value; }
+    public DefaultValueAttribute(object value) { }
 }
 
 [AttributeUsage(AttributeTargets.All)]
