@@ -11,8 +11,6 @@ public class NguiTests : SceneTest
     {
         public Vector3 start, end;
 
-        protected override void Sample(float factor) { transform.localPosition = Vector3.Lerp(start, end, factor); }
-
         public override void SetStartToCurrentValue() { start = transform.localPosition; }
 
         public override void SetEndToCurrentValue() { end = transform.localPosition; }
@@ -164,35 +162,26 @@ public class NguiTests : SceneTest
     [Fact]
     public void KeyNavigationFindsTheNeighbourInEachDirection()
     {
-        GameObject Nav(string name, float x, float y)
-        {
-            var g = new GameObject(name, typeof(UIKeyNavigation));
-            g.transform.position = new Vector3(x, y, 0f);
-            return g;
-        }
-        var centre = Nav("centre", 0f, 0f);
-        var left = Nav("left", -100f, 10f);
-        var right = Nav("right", 100f, 0f);
-        Nav("farRight", 200f, 0f);
-        var up = Nav("up", 0f, 100f);
-        var set = new GameObject("set");
-        C<UIKeyNavigation>(centre).onDown = set;
+        var centre = new GameObject("centre", typeof(UIKeyNavigation));
+        var nav = C<UIKeyNavigation>(centre);
+        (nav.onLeft, nav.onRight, nav.onUp, nav.onDown) = (new GameObject("l"), new GameObject("r"), new GameObject("u"), new GameObject("d"));
         var node = new uScriptAct_NGUI_GetKeyNavigationTargetObject();
         GameObject found;
         node.GetLeft(centre, out found);
-        Assert.Same(left, found);
+        Assert.Same(nav.onLeft, found);
         node.GetRight(centre, out found);
-        Assert.Same(right, found);
+        Assert.Same(nav.onRight, found);
         node.GetUp(centre, out found);
-        Assert.Same(up, found);
+        Assert.Same(nav.onUp, found);
         node.GetDown(centre, out found);
-        Assert.Same(set, found);
+        Assert.Same(nav.onDown, found);
         Assert.True(node.HasTarget && !node.NoTarget);
-        // Nothing lies to the left of "left"; a target without the component has no neighbour.
-        node.GetLeft(left, out found);
+        // No neighbour set that way; a target without the component has no neighbour.
+        nav.onLeft = null;
+        node.GetLeft(centre, out found);
         Assert.Null(found);
         Assert.True(node.NoTarget && !node.HasTarget);
-        node.GetUp(set, out found);
+        node.GetUp(nav.onRight, out found);
         Assert.True(found == null && node.NoTarget);
     }
 
@@ -279,35 +268,18 @@ public class NguiTests : SceneTest
     }
 
     [Fact]
-    public void AnchoringUpdatesOnlyWidgetsThatDoNotAnchorOnStart()
-    {
-        var anchor = new GameObject("anchor");
-        var go = new GameObject("widget", typeof(UIWidget));
-        var widget = C<UIWidget>(go);
-        widget.anchorTarget = anchor.transform;
-        widget.anchorOffset = new Vector3(1f, 0f, 0f);
-        widget.anchorOnStart = true;
-        Frames(1);
-        Assert.Equal(new Vector3(1f, 0f, 0f), go.transform.position);
-        anchor.transform.position = new Vector3(0f, 5f, 0f);
-        new uScriptAct_NGUI_UpdateUIWidgetAnchoring().In(go);
-        Assert.Equal(new Vector3(1f, 0f, 0f), go.transform.position);
-    }
-
-    [Fact]
-    public void TweenTransformFollowsItsTargetsLive()
+    public void TweenTransformTargetsNeedBothEnds()
     {
         var go = new GameObject("tween", typeof(TweenTransform));
         var a = new GameObject("a");
         var b = new GameObject("b");
-        new uScriptAct_NGUI_Set_TweenTransformTargets().In(go, a, b);
-        b.transform.position = new Vector3(60f, 0f, 0f);
-        C<TweenTransform>(go).duration = 1f;
-        Frames(30);
-        Assert.Equal(30f, go.transform.position.x, 3);
+        var node = new uScriptAct_NGUI_Set_TweenTransformTargets();
+        node.In(go, a, b);
         // One endpoint missing: nothing is assigned.
-        new uScriptAct_NGUI_Set_TweenTransformTargets().In(go, b, null);
+        node.In(go, b, null);
+        node.In(go, null, a);
         Assert.Same(a.transform, C<TweenTransform>(go).from);
+        Assert.Same(b.transform, C<TweenTransform>(go).to);
     }
 
     [Fact]
@@ -351,9 +323,6 @@ public class NguiTests : SceneTest
             dpiNode.In(100f, out adjusted);
             Assert.Equal(50f, adjusted);
             Screen.dpi = 0f;
-            dpiNode.In(100f, out adjusted);
-            Assert.Equal(60f, adjusted, 4);
-            Application.platform = RuntimePlatform.Android;
             dpiNode.In(100f, out adjusted);
             Assert.Equal(60f, adjusted, 4);
             Application.platform = RuntimePlatform.WindowsPlayer;

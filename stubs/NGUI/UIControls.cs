@@ -1,7 +1,6 @@
 // Stand-in for NGUI's input controls: UIInput (a text field), UISlider and UIScrollBar (positions
 // kept within 0..1, a slider snapping to its steps) and UIKeyNavigation (the object that keyboard or
 // controller focus moves to in each direction).
-using System.Collections.Generic;
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
@@ -57,49 +56,14 @@ public class UIScrollBar : MonoBehaviour
 
 public class UIKeyNavigation : MonoBehaviour
 {
-    static readonly List<UIKeyNavigation> list = new List<UIKeyNavigation>();
-
-    /// <summary>Set neighbours; where one is unset, the nearest other enabled UIKeyNavigation lying
-    /// within 45 degrees of that direction (in x and y) is taken.</summary>
+    /// <summary>The neighbours in each direction; an unset one means none.</summary>
     public GameObject onLeft, onRight, onUp, onDown;
 
-    void OnEnable()
-    {
-        list.Add(this);
-    }
+    public GameObject GetLeft() { return onLeft; }
 
-    void OnDisable()
-    {
-        list.Remove(this);
-    }
+    public GameObject GetRight() { return onRight; }
 
-    public GameObject GetLeft() { return Get(onLeft, Vector3.left); }
+    public GameObject GetUp() { return onUp; }
 
-    public GameObject GetRight() { return Get(onRight, Vector3.right); }
-
-    public GameObject GetUp() { return Get(onUp, Vector3.up); }
-
-    public GameObject GetDown() { return Get(onDown, Vector3.down); }
-
-    GameObject Get(GameObject set, Vector3 direction)
-    {
-        if (set != null)
-        {
-            return set;
-        }
-        GameObject nearest = null;
-        float best = float.MaxValue;
-        foreach (UIKeyNavigation other in list)
-        {
-            Vector3 offset = other.transform.position - transform.position;
-            offset.z = 0f;
-            float along = Vector3.Dot(offset, direction);
-            if (other != this && along > 0f && along >= (offset - direction * along).magnitude && offset.sqrMagnitude < best)
-            {
-                best = offset.sqrMagnitude;
-                nearest = other.gameObject;
-            }
-        }
-        return nearest;
-    }
+    public GameObject GetDown() { return onDown; }
 }

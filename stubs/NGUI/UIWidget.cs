@@ -1,6 +1,6 @@
 // Stand-in for NGUI's widgets: UIWidget and the UILabel, UISprite and UITexture built on it. A widget
 // is a rectangle of width x height pixels placed by its Transform and pivot, with a depth (higher
-// draws on top) and a colour; it can keep an offset from an anchor object. Nothing is drawn.
+// draws on top) and a colour; it can be moved to an anchor object. Nothing is drawn.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -8,12 +8,8 @@ public class UIWidget : MonoBehaviour
     /// <summary>Where the Transform sits in the rectangle: (0,0) bottom-left, (1,1) top-right.</summary>
     public Vector2 pivotOffset = new Vector2(0.5f, 0.5f);
 
-    /// <summary>The widget keeps anchorOffset from anchorTarget's position.</summary>
+    /// <summary>The object the widget is anchored to.</summary>
     public Transform anchorTarget;
-    public Vector3 anchorOffset;
-
-    /// <summary>Anchored once when the widget starts, and never again.</summary>
-    public bool anchorOnStart;
 
     /// <summary>Not drawn while outside the visible area.</summary>
     public bool hideIfOffScreen;
@@ -31,28 +27,12 @@ public class UIWidget : MonoBehaviour
         changed = true;
     }
 
-    /// <summary>Moves the widget to its anchor now, unless it anchors on start only.</summary>
+    /// <summary>Moves the widget to its anchor now.</summary>
     public void UpdateAnchors()
-    {
-        if (!anchorOnStart)
-        {
-            Anchor();
-        }
-    }
-
-    void Start()
-    {
-        if (anchorOnStart)
-        {
-            Anchor();
-        }
-    }
-
-    void Anchor()
     {
         if (anchorTarget != null)
         {
-            transform.position = anchorTarget.position + anchorOffset;
+            transform.position = anchorTarget.position;
         }
     }
 

@@ -11,7 +11,7 @@ using UnityEngine;
 
 public class UIWrapContent : MonoBehaviour
 {
-    public int itemSize = 100;
+    const int itemSize = 100;
     public int minIndex;
     public int maxIndex;
 
