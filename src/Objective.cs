@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// An objective: its requirements are the persistent data listeners on its GameObject, met when
-/// each last stood at or above its target, and its rewards are the persistent data modifiers on it,
-/// collected once.
+/// the value each watches stands at or above its target, and its rewards are the persistent data
+/// modifiers on it, collected once they applied.
 /// </summary>
 public class Objective : MonoBehaviour
 {
@@ -37,11 +37,14 @@ public class Objective : MonoBehaviour
             return false;
         }
 
-        collected = true;
         foreach(PersistentDataModifier reward in GetComponents<PersistentDataModifier>())
         {
-            reward.ApplyModification();
+            if(!reward.ApplyModification())
+            {
+                return false;
+            }
         }
+        collected = true;
 
         if(requirementsMetEvent && RequirementsMetEvent != null)
         {

@@ -177,6 +177,19 @@ public class PersistentData : SingletonMonoBehavior<PersistentData>
         }
     }
 
+    /// <summary>The element of kind T, as the GetXElementForCaching methods give it.</summary>
+    internal DataBase<T> GetElement<T>(string key, string collection, DataType type)
+    {
+        foreach(object store in new object[] { bools, ints, floats, longs, strings })
+        {
+            if(store is Store<T>)
+            {
+                return ((Store<T>)store).Get(key, collection, type);
+            }
+        }
+        return null;
+    }
+
     public DataBase<bool> GetBoolElementForCaching(string key, string collection, DataType type)
     {
         return bools.Get(key, collection, type);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Watches one key of one collection and slot, and after each change of its value tells whether the
 /// value is equal to, less than or greater than the target. The kind of value and the target are
-/// held by PersistentDataListenerGeneric.
+/// held by PersistentDataListenerGeneric, which also says whether the value stands at the target.
 /// </summary>
 public class PersistentDataListener : MonoBehaviour
 {
@@ -18,9 +18,12 @@ public class PersistentDataListener : MonoBehaviour
     OnDataTargetEvent greaterThanTargetEvent;
 
     /// <summary>
-    /// Whether the value last stood at or above the target; false until it first changes.
+    /// Whether the value the store holds now stands at or above the target; a missing value does not.
     /// </summary>
-    public bool AtOrAboveTarget { get; private set; }
+    public virtual bool AtOrAboveTarget
+    {
+        get { return false; }
+    }
 
     public void AddDataEqualToTargetEventHandler(OnDataTargetEvent handler)
     {
@@ -58,8 +61,6 @@ public class PersistentDataListener : MonoBehaviour
     /// </summary>
     protected void RaiseTargetEvent(int comparison)
     {
-        AtOrAboveTarget = comparison >= 0;
-
         OnDataTargetEvent handler = greaterThanTargetEvent;
         if(comparison == 0)
         {

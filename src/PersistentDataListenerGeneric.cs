@@ -12,6 +12,15 @@ public class PersistentDataListenerGeneric<T> : PersistentDataListener
 
     public T targetValue;
 
+    public override bool AtOrAboveTarget
+    {
+        get
+        {
+            PersistentData.DataBase<T> element = PersistentData.InstanceExists ? PersistentData.Instance.GetElement<T>(key, collection, type) : null;
+            return element != null && Comparer<T>.Default.Compare(element.DataValue, targetValue) >= 0;
+        }
+    }
+
     void OnEnable()
     {
         PersistentData.Store<T>.Modified += HandleModified;

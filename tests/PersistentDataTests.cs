@@ -276,11 +276,16 @@ public class PersistentDataTests : SceneTest
     [Fact]
     public void CollectRewardsOnceWhenMetOrDisregarded()
     {
-        PersistentData data = Store();
         var node = new uScriptAct_CollectObjectiveRewards();
         int events = 0;
 
+        // With no store the rewards cannot apply: not collected, still there to collect.
         GameObject first = ObjectiveOn("score", () => events++);
+        node.In(first, true, true);
+        Assert.True(node.Failure);
+        Assert.Equal(0, events);
+
+        PersistentData data = Store();
         node.In(first, false, true);
         Assert.True(node.Failure);
         Assert.Equal(-1, GetInt("coins", Saved, -1));
@@ -294,16 +299,22 @@ public class PersistentDataTests : SceneTest
         Assert.True(node.Failure);
         Assert.Equal(5, GetInt("coins", Saved));
 
-        // Met only while the requirement last stood at or above its target.
-        GameObject second = ObjectiveOn("level", () => events++);
+        // Met by the value the store holds now: one set before the objective was there counts,
+        // one below the target or removed does not.
         data.SetInt("level", "Default", Saved, 12);
-        data.SetInt("level", "Default", Saved, 3);
-        node.In(second, false, false);
-        Assert.True(node.Failure);
-        data.SetInt("level", "Default", Saved, 10);
+        GameObject second = ObjectiveOn("level", () => events++);
         node.In(second, false, false);
         Assert.True(node.Success);
         Assert.Equal(10, GetInt("coins", Saved));
+
+        GameObject third = ObjectiveOn("level", () => events++);
+        data.SetInt("level", "Default", Saved, 3);
+        node.In(third, false, false);
+        Assert.True(node.Failure);
+        data.SetInt("level", "Default", Saved, 10);
+        new uScriptAct_ClearPersistentDataInt().In(new[] { "level" }, "Default", Saved, true, 0);
+        node.In(third, false, false);
+        Assert.True(node.Failure);
         Assert.Equal(1, events);
 
         node.In(null, true, true);

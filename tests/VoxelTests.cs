@@ -41,7 +41,7 @@ public class VoxelTests : SceneTest
     {
         GameObject block = new GameObject(name);
         block.SetActive(false);
-        block.transform.parent = manager.transform;
+        block.transform.SetParent(manager.transform, false);
         block.transform.localPosition = new Vector3(x, y, 0f);
         GameObject mesh = new GameObject(name + " mesh", typeof(MeshFilter), typeof(MeshRenderer), typeof(Voxel));
         mesh.transform.SetParent(block.transform, false);
@@ -208,6 +208,8 @@ public class VoxelTests : SceneTest
     [Fact]
     public void CutOffBlocksFallAfterTheDelayTheirDistanceGives()
     {
+        // Turned, so that only the blocks that touch count as neighbours.
+        manager.transform.rotation = Quaternion.AngleAxis(45f, Vector3.up);
         GameObject top = Block("Top", 0f, 1f);
         GameObject[] line = Structure(Block("Core", 0f), Block("A", 1f), Block("B", 2f), Block("C", 3f), top);
         Frames(120);

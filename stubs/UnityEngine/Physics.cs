@@ -68,17 +68,10 @@ namespace UnityEngine
 
         internal override bool OverlapsSphere(Vector3 centre, float radius)
         {
-            // Against the box's world-aligned bounding volume, as the engine's broad test allows.
-            Vector3 min = Vector3.one * float.PositiveInfinity, max = Vector3.one * float.NegativeInfinity;
+            // The sphere's centre in the box's own space, clamped to the box, taken back to world space.
             Vector3 half = size / 2f;
-            for (int i = 0; i < 8; i++)
-            {
-                Vector3 corner = center + new Vector3((i & 1) == 0 ? -half.x : half.x, (i & 2) == 0 ? -half.y : half.y, (i & 4) == 0 ? -half.z : half.z);
-                Vector3 w = transform.TransformPoint(corner);
-                min = Vector3.Min(min, w);
-                max = Vector3.Max(max, w);
-            }
-            Vector3 closest = Vector3.Max(min, Vector3.Min(centre, max));
+            Vector3 local = transform.InverseTransformPoint(centre) - center;
+            Vector3 closest = transform.TransformPoint(center + Vector3.Max(Vector3.zero - half, Vector3.Min(local, half)));
             return (closest - centre).sqrMagnitude <= radius * radius;
         }
     }
