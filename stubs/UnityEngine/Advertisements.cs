@@ -6,7 +6,7 @@ namespace UnityEngine.Advertisements
 {
     public static class Advertisement
     {
-        public enum DebugLevel { None, Error, Warning, Info }
+        public enum DebugLevel { None }
 
         /// <summary>The placement of each ad shown.</summary>
         public static readonly List<string> shown = new List<string>();
@@ -27,7 +27,7 @@ namespace UnityEngine.Advertisements
         public static bool isInitialized { get; private set; }
         public static string gameId { get; private set; }
         public static bool debugMode { get; set; }
-        public static DebugLevel debugLevel { get; set; }
+        public static DebugLevel debugLevel { private get; set; }
 
         public static void Initialize(string appId, bool test)
         {

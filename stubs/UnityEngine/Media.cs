@@ -16,7 +16,7 @@ namespace UnityEngine
     public partial class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
-        public float time { get; set; }
+        float time;
         public bool isPlaying { get; private set; }
 
         /// <summary>Starts the clip from the beginning; with no clip nothing plays.</summary>
@@ -49,7 +49,7 @@ namespace UnityEngine
     public partial class ParticleSystem : Component
     {
         public float duration { get; set; } = 5f;
-        public float time { get; private set; }
+        float time;
         public bool isPlaying { get; private set; }
 
         /// <summary>Starts the system, and with withChildren the systems under it.</summary>

@@ -219,11 +219,6 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
 
-        public Vector3 position
-        {
-            get { return transform.position; }
-        }
-
         public void AddForce(Vector3 force, ForceMode mode)
         {
             if (isKinematic)
@@ -245,8 +240,8 @@ namespace UnityEngine
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
         {
             Vector3 centre = explosionPosition - Vector3.up * upwardsModifier;
-            Vector3 offset = position - centre;
-            float distance = (position - explosionPosition).magnitude;
+            Vector3 offset = transform.position - centre;
+            float distance = (transform.position - explosionPosition).magnitude;
             float magnitude;
             if (explosionRadius == 0f)
             {

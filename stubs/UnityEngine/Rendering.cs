@@ -277,7 +277,6 @@ namespace UnityEngine
     {
         public RenderTexture targetTexture { get; set; }
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
-        public Rect rect { get; } = new Rect(0f, 0f, 1f, 1f);
         public int cullingMask { get; } = -1;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
@@ -286,12 +285,12 @@ namespace UnityEngine
 
         public int pixelWidth
         {
-            get { return Mathf.RoundToInt((targetTexture != null ? targetTexture.width : Screen.width) * rect.width); }
+            get { return targetTexture != null ? targetTexture.width : Screen.width; }
         }
 
         public int pixelHeight
         {
-            get { return Mathf.RoundToInt((targetTexture != null ? targetTexture.height : Screen.height) * rect.height); }
+            get { return targetTexture != null ? targetTexture.height : Screen.height; }
         }
 
         /// <summary>Renders now: the target (or nothing, for the screen) is filled with the

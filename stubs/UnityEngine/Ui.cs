@@ -12,8 +12,8 @@ namespace UnityEngine
         {
             Vector3 view = Quaternion.Inverse(transform.rotation) * (position - transform.position);
             Vector2 half = HalfView(view.z);
-            return new Vector3(Left + (view.x / half.x + 1f) * 0.5f * pixelWidth,
-                               Bottom + (view.y / half.y + 1f) * 0.5f * pixelHeight, view.z);
+            return new Vector3((view.x / half.x + 1f) * 0.5f * pixelWidth,
+                               (view.y / half.y + 1f) * 0.5f * pixelHeight, view.z);
         }
 
         /// <summary>The ray from the camera through a screen point: from the eye for a perspective
@@ -21,8 +21,8 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 position)
         {
             Vector2 half = HalfView(1f);
-            var across = new Vector3(((position.x - Left) / pixelWidth * 2f - 1f) * half.x,
-                                     ((position.y - Bottom) / pixelHeight * 2f - 1f) * half.y, 0f);
+            var across = new Vector3((position.x / pixelWidth * 2f - 1f) * half.x,
+                                     (position.y / pixelHeight * 2f - 1f) * half.y, 0f);
             if (orthographic)
             {
                 return new Ray(transform.position + transform.rotation * across, transform.forward);
@@ -36,9 +36,5 @@ namespace UnityEngine
             float h = orthographic ? orthographicSize : depth * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
             return new Vector2(h * pixelWidth / pixelHeight, h);
         }
-
-        float Left { get { return rect.x * (targetTexture != null ? targetTexture.width : Screen.width); } }
-
-        float Bottom { get { return rect.y * (targetTexture != null ? targetTexture.height : Screen.height); } }
     }
 }
