@@ -64,6 +64,7 @@ public class FacebookDataManager : SocialServiceManager<FacebookDataManager>
         request.to = ids;
         request.message = message;
         request.title = title;
+        request.data = data;
         SendRequest(request, onComplete);
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using Prime31;
 
 /// <summary>
@@ -28,7 +27,10 @@ public class GoogleBillingData
             while(!queuePurchaseEvents && queuedEvents.Count > 0)
             {
                 KeyValuePair<string, bool> held = queuedEvents.Dequeue();
-                PurchaseEvent?.Invoke(held.Key, held.Value);
+                if(PurchaseEvent != null)
+                {
+                    PurchaseEvent(held.Key, held.Value);
+                }
             }
         }
     }
@@ -48,11 +50,12 @@ public class GoogleBillingData
         return products[productId].description;
     }
 
-    /// <summary>The formatted price as the store shows it, or the raw amount (as "0.99").</summary>
+    /// <summary>The formatted price as the store shows it, or the raw amount written in the current
+    /// culture (as "0.99"), as Unity Analytics Transaction reads it.</summary>
     public string GetProductPrice(string productId, bool formatted)
     {
         GoogleSkuInfo product = products[productId];
-        return formatted ? product.price : (product.priceAmountMicros / 1000000m).ToString(CultureInfo.InvariantCulture);
+        return formatted ? product.price : (product.priceAmountMicros / 1000000m).ToString();
     }
 
     public string GetProductCurrencyCode(string productId)
@@ -109,9 +112,9 @@ public class GoogleBillingData
         {
             queuedEvents.Enqueue(new KeyValuePair<string, bool>(productId, purchased));
         }
-        else
+        else if(PurchaseEvent != null)
         {
-            PurchaseEvent?.Invoke(productId, purchased);
+            PurchaseEvent(productId, purchased);
         }
     }
 }

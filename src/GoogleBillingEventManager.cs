@@ -8,7 +8,12 @@ public class GoogleBillingEventManager : SingletonMonoBehavior<GoogleBillingEven
 {
     public bool BillingSupported { get; private set; }
 
-    public GoogleBillingData Data { get; } = new GoogleBillingData();
+    readonly GoogleBillingData data = new GoogleBillingData();
+
+    public GoogleBillingData Data
+    {
+        get { return data; }
+    }
 
     protected override void Awake()
     {

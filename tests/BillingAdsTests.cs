@@ -61,8 +61,17 @@ public class BillingAdsTests : SceneTest
         available.In("");
         Assert.True(available.False);
 
+        // The raw amount in the device's culture, as Unity Analytics Transaction reads it.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        comma.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = comma;
         get.In("gems", out title, out description, out price, out formatted, out currency);
-        Assert.Equal(new[] { "Gems", "A bag of gems", "1.99", "$1.99", "USD" }, new[] { title, description, price, formatted, currency });
+        new uScriptAct_UA_Transaction().In("gems", price, currency, "", "sig");
+        CultureInfo.CurrentCulture = culture;
+        Assert.Equal(new[] { "Gems", "A bag of gems", "1,99", "$1.99", "USD" }, new[] { title, description, price, formatted, currency });
+        Assert.Equal(new[] { new AnalyticsTransaction("gems", 1.99m, "USD", null, "sig") }, Analytics.transactions);
     }
 
     [Fact]
@@ -71,15 +80,23 @@ public class BillingAdsTests : SceneTest
         var billing = Manager<GoogleBillingEventManager>();
         List<string> log = PurchaseLog(billing);
         var purchase = new uScriptAct_GB_PurchaseProduct();
+        GoogleIAB.catalogue.Add(new GoogleSkuInfo { productId = "starter" });
+        GoogleIAB.catalogue.Add(new GoogleSkuInfo { productId = "gems" });
 
+        // Before init the store sells nothing, and after it only what it lists, paid or not.
+        GoogleIAB.pay("starter");
+        purchase.In("starter", 1);
+        new uScriptAct_GB_Init().In();
+        GoogleIAB.pay("not_sold");
+        purchase.In("not_sold", 1);
         purchase.In("gems", 1);
         purchase.In("gems", 0);
         purchase.In("", 1);
-        Assert.Equal(new[] { "gems failed" }, log);
+        Assert.Equal(new[] { "starter failed", "not_sold failed", "gems failed" }, log);
 
         GoogleIAB.pay("gems");
         purchase.In("gems", 1);
-        Assert.Equal(new[] { "gems failed", "gems bought" }, log);
+        Assert.Equal(new[] { "starter failed", "not_sold failed", "gems failed", "gems bought" }, log);
         Assert.Equal(new[] { "gems" }, GoogleIAB.owned);
     }
 
@@ -91,8 +108,10 @@ public class BillingAdsTests : SceneTest
         var purchase = new uScriptAct_GB_PurchaseProduct();
         var queuing = new uScriptAct_GB_SetPurchaseQueuing();
         new uScriptAct_GB_SetProductsConsumable().In(new[] { "coins" }, true);
+        new uScriptAct_GB_Init().In();
         foreach(string id in new[] { "coins", "coins", "unlock", "unlock" })
         {
+            GoogleIAB.catalogue.Add(new GoogleSkuInfo { productId = id });
             GoogleIAB.pay(id);
         }
 
@@ -150,6 +169,11 @@ public class BillingAdsTests : SceneTest
         Assert.Equal("loading", s);
         available.In(null, "vc", null);
         Assert.True(available.False);
+
+        // A missing zone list configures no zones.
+        new uScriptAct_AC_Configure().In(null, null, "app", null, null, null);
+        status.In(null, "vc", null, out s);
+        Assert.Equal("invalid", s);
     }
 
     [Fact]

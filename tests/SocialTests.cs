@@ -410,12 +410,12 @@ public class SocialTests : SceneTest
         received.In("G");
         Assert.True(received.False);
 
-        send.In("Play with me", "Invite", new[] { "F" }, null);
+        send.In("Play with me", "Invite", new[] { "F" }, "level=3");
         post.In(50, 80);
         Frames(1);
         Assert.Equal(2, finished);
         SocialNetwork.Request sent = Assert.Single(facebook.sent);
-        Assert.Equal(("Play with me", "Invite", "F"), (sent.message, sent.title, sent.to[0]));
+        Assert.Equal(("Play with me", "Invite", "F", "level=3"), (sent.message, sent.title, sent.to[0], sent.data));
         Assert.Equal(80, facebook.localPlayer.scores.Values.Single());
         issued.In("F");
         Assert.True(issued.True);

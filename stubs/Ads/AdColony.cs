@@ -40,11 +40,12 @@ namespace AdColony
             UnityEngine.Time.Resetting += () => { dashboard.Clear(); shown.Clear(); configured.Clear(); };
         }
 
-        /// <summary>Sets the app up with the zones of the list that the dashboard holds.</summary>
+        /// <summary>Sets the app up with the zones of the list that the dashboard holds; a missing
+        /// list has none.</summary>
         public static void Configure(string appId, string store, string[] zoneIds)
         {
             configured.Clear();
-            foreach(string id in zoneIds)
+            foreach(string id in zoneIds ?? new string[0])
             {
                 if(id != null && dashboard.ContainsKey(id))
                 {

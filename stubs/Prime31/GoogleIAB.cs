@@ -1,6 +1,7 @@
 // Stand-in for Prime31's Google In-App Billing plugin (GoogleIAB) and the Google Play store behind
 // it. Billing is supported once the plugin is set up; product data comes from a store catalogue a
-// test fills; no one pays here, so every purchase fails unless a test pays for it first (pay).
+// test fills; a purchase before init, or of a product the catalogue does not hold, fails; no one
+// pays here, so every other purchase fails too unless a test pays for it first (pay).
 // Answers come at once, through the plugin's events.
 using System;
 using System.Collections.Generic;
@@ -28,6 +29,7 @@ namespace Prime31
         public static readonly List<string> owned = new List<string>();
 
         static readonly List<string> paid = new List<string>();
+        static bool initialized;
 
         public static string publicKey;
         public static bool autoVerifySignatures;
@@ -44,6 +46,7 @@ namespace Prime31
                 catalogue.Clear();
                 owned.Clear();
                 paid.Clear();
+                initialized = false;
                 publicKey = null;
                 autoVerifySignatures = false;
             };
@@ -52,6 +55,7 @@ namespace Prime31
         public static void init(string key)
         {
             publicKey = key;
+            initialized = true;
             billingSupportedEvent?.Invoke();
         }
 
@@ -70,7 +74,11 @@ namespace Prime31
 
         public static void purchaseProduct(string productId)
         {
-            if(owned.Contains(productId))
+            if(!initialized || !catalogue.Exists(p => p.productId == productId))
+            {
+                purchaseFailedEvent?.Invoke(productId, "product not sold");
+            }
+            else if(owned.Contains(productId))
             {
                 purchaseFailedEvent?.Invoke(productId, "item already owned");
             }

@@ -34,7 +34,7 @@ public class SocialNetwork
         public string from;
         public string[] to;
         public int value;
-        public string leaderboardId, message, title;
+        public string leaderboardId, message, title, data;
     }
 
     /// <summary>The account on the device; null when there is none, and sign-in fails.</summary>
