@@ -6,16 +6,6 @@ using Xunit;
 
 public class NguiTests : SceneTest
 {
-    /// <summary>A tween of its object's local position, as a scene's own tweens would be.</summary>
-    class PositionTween : UITweener
-    {
-        public Vector3 start, end;
-
-        public override void SetStartToCurrentValue() { start = transform.localPosition; }
-
-        public override void SetEndToCurrentValue() { end = transform.localPosition; }
-    }
-
     static T C<T>(GameObject go) { return go == null ? default(T) : go.GetComponent<T>(); }
 
     static Texture2D Tex(int w, int h) { return new Texture2D(w, h); }
@@ -41,8 +31,8 @@ public class NguiTests : SceneTest
             (typeof(UITexture), g => new uScriptAct_NGUI_Set_TextureValue().In(g, tex, mat, false), g => C<UITexture>(g).mainTexture == tex && C<UITexture>(g).material == mat),
             (typeof(UITexture), g => { if (C<UITexture>(g) != null) C<UITexture>(g).mainTexture = tex; new uScriptAct_NGUI_Set_MakeUITexturePixelPerfect().In(g); },
                 g => C<UITexture>(g).width == 64 && C<UITexture>(g).height == 32),
-            (typeof(PositionTween), g => { if (C<UITweener>(g) != null) g.transform.localPosition = Vector3.one; new uScriptAct_NGUI_Set_TweenStartToCurrent().In(g); }, g => C<PositionTween>(g).start == Vector3.one),
-            (typeof(PositionTween), g => { if (C<UITweener>(g) != null) g.transform.localPosition = Vector3.up; new uScriptAct_NGUI_Set_TweenEndToCurrent().In(g); }, g => C<PositionTween>(g).end == Vector3.up),
+            (typeof(TweenPosition), g => { if (C<UITweener>(g) != null) g.transform.localPosition = Vector3.one; new uScriptAct_NGUI_Set_TweenStartToCurrent().In(g); }, g => C<TweenPosition>(g).from == Vector3.one),
+            (typeof(TweenPosition), g => { if (C<UITweener>(g) != null) g.transform.localPosition = Vector3.up; new uScriptAct_NGUI_Set_TweenEndToCurrent().In(g); }, g => C<TweenPosition>(g).to == Vector3.up),
             (typeof(TweenTransform), g => new uScriptAct_NGUI_Set_TweenTransformTargets().In(g, from, to), g => C<TweenTransform>(g).from == from.transform && C<TweenTransform>(g).to == to.transform),
             (typeof(UIWidget), g => new uScriptAct_NGUI_Set_UIWidgetDepth().In(g, -3), g => C<UIWidget>(g).depth == -3),
             (typeof(UISprite), g => new uScriptAct_NGUI_Set_UIWidgetWidth().In(g, 40), g => C<UIWidget>(g).width == 40),
@@ -283,16 +273,59 @@ public class NguiTests : SceneTest
     }
 
     [Fact]
-    public void ToggleNodeTurnsTheComponentOnOffAndOver()
+    public void AxisInputCursorMovesOverTheScreenAndScrollsTheBarUnderIt()
     {
+        C<Camera>(new GameObject("UI camera", typeof(Camera), typeof(UICamera))).orthographic = true;
+        var bar = new GameObject("bar", typeof(UIScrollBar), typeof(BoxCollider));
+        bar.transform.position = new Vector3(0f, 0f, 5f);
+        bar.transform.localScale = new Vector3(4f, 4f, 1f);
+        var cursor = new GameObject("cursor", typeof(UICameraAxisInputCursor));
+        cursor.transform.position = new Vector3(640f, 360f, 0f);
+        var node = new uScriptAct_SetAxisInputCursorSensitivity();
+        Input.SetAxis("Horizontal", 1f);
+        Input.SetAxis("Mouse ScrollWheel", 1f);
+
+        node.In(cursor, 0.01f, 0.1f);
+        Frames(1);
+        Assert.Equal(652.8f, cursor.transform.position.x, 3);
+        Assert.Equal(0.1f, C<UIScrollBar>(bar).value, 5);
+        node.In(cursor, 0.02f, 0.2f);
+        Frames(1);
+        Assert.Equal(678.4f, cursor.transform.position.x, 3);
+        Assert.Equal(0.3f, C<UIScrollBar>(bar).value, 5);
+
+        // Kept on the screen; off the bar nothing scrolls.
+        Input.SetAxis("Vertical", -1f);
+        node.In(cursor, 1f, 0.2f);
+        Frames(1);
+        Assert.Equal(new Vector3(1280f, 0f, 0f), cursor.transform.position);
+        Assert.Equal(0.3f, C<UIScrollBar>(bar).value, 5);
+    }
+
+    [Fact]
+    public void ToggleNodeTurnsTheDistanceActivationOnOffAndOver()
+    {
+        var panel = new GameObject("panel");
         var go = new GameObject("panelItem", typeof(UIActivateAtDistanceFromPanel));
+        go.transform.parent = panel.transform;
+        var content = new GameObject("content");
+        content.transform.parent = go.transform;
         var comp = C<UIActivateAtDistanceFromPanel>(go);
+        comp.activationDistance = 2f;
         var node = new uScriptAct_ToggleUIActivateAtDistanceFromPanel();
+        go.transform.localPosition = new Vector3(3f, 0f, 0f);
+        Frames(1);
+        Assert.False(content.activeSelf);
         node.TurnOff(go);
         Assert.True(!comp.enabled && node.TurnedOff && !node.TurnedOn && !node.Toggled);
         Assert.True(go.activeSelf);
+        go.transform.localPosition = new Vector3(1f, 0f, 0f);
+        Frames(1);
+        Assert.False(content.activeSelf);
         node.TurnOn(go);
         Assert.True(comp.enabled && node.TurnedOn && !node.TurnedOff);
+        Frames(1);
+        Assert.True(content.activeSelf);
         node.Toggle(go);
         Assert.True(!comp.enabled && node.Toggled && !node.TurnedOn);
         node.Toggle(go);

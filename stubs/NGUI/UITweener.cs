@@ -1,5 +1,6 @@
 // Stand-in for NGUI's tweens: UITweener, whose ends a tween can take from the property's current
-// value, and TweenTransform, which tweens its object between two other objects' Transforms.
+// value, TweenPosition, which tweens its object's local position, and TweenTransform, which tweens
+// its object between two other objects' Transforms.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -13,6 +14,22 @@ public abstract class UITweener : MonoBehaviour
     /// <summary>Makes the tween end at the property's current value.</summary>
     public virtual void SetEndToCurrentValue()
     {
+    }
+}
+
+public class TweenPosition : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+
+    public override void SetStartToCurrentValue()
+    {
+        from = transform.localPosition;
+    }
+
+    public override void SetEndToCurrentValue()
+    {
+        to = transform.localPosition;
     }
 }
 
