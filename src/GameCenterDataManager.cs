@@ -29,6 +29,14 @@ public class GameCenterDataManager : SocialServiceManager<GameCenterDataManager>
     }
 
     /// <summary>
+    /// The signed-in local player's id; empty when signed out.
+    /// </summary>
+    public string LocalUserId
+    {
+        get { return Service.signedIn ? Service.localPlayer.id : string.Empty; }
+    }
+
+    /// <summary>
     /// True when a fetch of the friends (with their scores on the leaderboard, if one is named)
     /// started.
     /// </summary>

@@ -37,10 +37,10 @@ public class uScriptAct_GC_GetNextHighestScore : uScriptLogic
 		sortedIndex = -1;
 		if (SingletonMonoBehavior<GameCenterDataManager>.Instance != null)
 		{
-			string localId = string.Empty;
+			string localId = excludeLocalUser ? SingletonMonoBehavior<GameCenterDataManager>.Instance.LocalUserId : string.Empty;
 
 			int foundScore;
-			// localId is passed as an empty string here.
+			// An empty localId leaves the local user among the candidates.
 			id = SingletonMonoBehavior<GameCenterDataManager>.Instance.Data.GetIdOfUserWithNextHighestScore(score, localId, out foundScore, out sortedIndex);
 			if (includeRequest)
 			{

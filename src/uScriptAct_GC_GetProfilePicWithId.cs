@@ -39,9 +39,12 @@ public class uScriptAct_GC_GetProfilePicWithId : uScriptLogic
 				// Clears state from any earlier request before starting a new one.
 				OnDisable();
 				immediateOut = requestInitiated = true;
-				// Unlike other nodes, this assumes the manager instance exists.
-				SingletonMonoBehavior<GameCenterDataManager>.Instance.Data.GetProfilePicWithId(id, out cachedProfilePic);
-				if (cachedProfilePic != null)
+				// With no manager there is no picture, and the request is reported Failed on the
+				// next update.
+				GameCenterDataManager manager = SingletonMonoBehavior<GameCenterDataManager>.Instance;
+				if (manager != null)
+					manager.Data.GetProfilePicWithId(id, out cachedProfilePic);
+				if (cachedProfilePic != null || manager == null)
 				{
 					// A cache hit is marked handled so DrivenUpdate reports completion on its next
 					// run.
@@ -49,7 +52,7 @@ public class uScriptAct_GC_GetProfilePicWithId : uScriptLogic
 				}
 				else
 				{
-					SingletonMonoBehavior<GameCenterDataManager>.Instance.RequestProfilePic(id, OnPicRequestComplete);
+					manager.RequestProfilePic(id, OnPicRequestComplete);
 				}
 			}
 		}

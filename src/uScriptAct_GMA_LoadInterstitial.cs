@@ -22,8 +22,12 @@ public class uScriptAct_GMA_LoadInterstitial : uScriptLogic
    {
       adUnitId = string.Empty;
 
-	  // The Android id goes out through Ad Unit Id even when loading stops early below.
+	  // The platform's id goes out through Ad Unit Id even when loading stops early below.
+	  #if UNITY_IOS
+	  adUnitId= iOSAdUnitId;
+	  #else
 	  adUnitId= googleAdUnitId;
+	  #endif
 	
       // Television devices return before any load, with the id output already set.
       if(WELTAREXNativeUtilities.IsTelevisionDevice()) return;

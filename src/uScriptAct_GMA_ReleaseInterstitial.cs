@@ -24,7 +24,11 @@ public class uScriptAct_GMA_ReleaseInterstitial : uScriptLogic
 
 		// Ad Unit Id is set before the checks, so the graph sees it even when no manager exists or
 		// nothing is released.
+		#if UNITY_IOS
+		adUnitId= iOSAdUnitId;
+		#else
 		adUnitId= googleAdUnitId;
+		#endif
 
       if(GoogleMobileAdsManager.Instance != null)
       {

@@ -22,7 +22,11 @@ public class uScriptAct_GMA_ShowInterstitial : uScriptLogic
    {
       adUnitId = string.Empty;
 
+		#if UNITY_IOS
+		adUnitId= iOSAdUnitId;
+		#else
 		adUnitId= googleAdUnitId;
+		#endif
 
       if(GoogleMobileAdsManager.Instance != null)
       {

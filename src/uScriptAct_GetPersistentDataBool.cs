@@ -13,6 +13,7 @@ public class uScriptAct_GetPersistentDataBool : uScriptLogic
     private PersistentData.DataBase<bool> dataElement;
     private string cachedKey;
     private string cachedColleciton;
+    private PersistentData.DataType cachedType;
 
     public bool Out
     {
@@ -30,13 +31,14 @@ public class uScriptAct_GetPersistentDataBool : uScriptLogic
 	{
         valueData = defaultValue;
 
-        // The cached element belongs to a single key and collection pair. Changing either one
-        // forces a new lookup.
-        if (keyName != cachedKey || collection != cachedColleciton)
+        // The cached element belongs to a single key, collection and data type. Changing any of
+        // them forces a new lookup; DataType.All keeps the element cached before it.
+        if (keyName != cachedKey || collection != cachedColleciton || ((int)type < 2 && type != cachedType))
         {
             dataElement = null;
             cachedKey = keyName;
             cachedColleciton = collection;
+            cachedType = type;
         }
 
         if (PersistentData.InstanceExists)

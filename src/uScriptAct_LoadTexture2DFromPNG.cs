@@ -66,6 +66,11 @@ public class uScriptAct_LoadTexture2DFromPNG : uScriptLogic
         {
             loadPath = Path.ChangeExtension(loadPath, ".png");
 
+            // A finished request not yet freed by the driven update is freed before the new one.
+            if (loader != null)
+            {
+                loader.Dispose();
+            }
             loader = new WWW(loadPath);
             completedLoading = false;
             // An error right after construction means the request never started, so it is failed
@@ -141,8 +146,12 @@ public class uScriptAct_LoadTexture2DFromPNG : uScriptLogic
 
     public void OnDisable()
     {
-        // Drops the in-flight request without disposing it, and resets all flags so the node
-        // starts fresh when enabled again.
+        // Frees and drops the in-flight request, and resets all flags so the node starts fresh
+        // when enabled again.
+        if (loader != null)
+        {
+            loader.Dispose();
+        }
         loader = null;
 
         loadedTexture = null;

@@ -47,6 +47,8 @@ public class uScriptAct_OpenShareInterface : uScriptLogic
         {
             if (WELTAREXNativeSocialSharingInterface.CanOpenShareInterface()) 
             {
+                // Handlers left from a share still pending are removed first, so they are added once.
+                UnsubscribeToSharingEvents();
                 SingletonMonoBehavior<SocialSharingInterface>.Instance.ShareInterfaceActionCancelled                += HandleShareInterfaceActionCancelled;
                 SingletonMonoBehavior<SocialSharingInterface>.Instance.ShareInterfaceActionCompleted                += HandleShareInterfaceActionCompleted;
                 WELTAREXNativeSocialSharingInterface.OpenShareInterface(postText, postURL, postImagePath);

@@ -30,8 +30,12 @@ public class uScriptCon_GMA_HasLoadedInterstitial : uScriptLogic
       // Required assignment of the out parameter; it is replaced immediately after.
       adUnitId = string.Empty;
 
-      // adUnitId reports the Google unit even when no manager exists or the id is empty.
+      // adUnitId reports the platform's unit even when no manager exists or the id is empty.
+      #if UNITY_IOS
+      adUnitId = iOSAdUnitId;
+      #else
       adUnitId = googleAdUnitId;
+      #endif
 
       // Both the manager and a non-empty id are needed, otherwise isLoaded stays false.
       if( null != SingletonMonoBehavior<GoogleMobileAdsManager>.Instance )

@@ -2,8 +2,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// Graph node for Unity Ads readiness. Only the Android placement is checked; the iOS placement is
-/// ignored.
+/// Graph node for Unity Ads readiness. The placement of the platform built for is checked, as
+/// Show Ad shows it.
 /// </summary>
 [NodeCopyright("Copyright 2015 by Sample Games LLC")]
 [NodeToolTip("Outputs true or false depending upon whether there is an ad avaible for the specified placement using Unity Ads.")]
@@ -22,7 +22,12 @@ public class uScriptCon_UAds_IsAdReady : uScriptLogic
                    [FriendlyName("Placement (Android)", "A string identifier that correlates to an ad placement for Android on the Unity Ads dashboard.")]
                    string androidPlacementId )
    {
+      #if UNITY_IOS
+      string placementId = iOSPlacementId;
+      #else
+      string placementId = androidPlacementId;
+      #endif
       // Short-circuits to false on television devices before Unity Ads is queried.
-      this.adAvailable = !WELTAREXNativeUtilities.IsTelevisionDevice() && UnityEngine.Advertisements.Advertisement.IsReady( androidPlacementId );
+      this.adAvailable = !WELTAREXNativeUtilities.IsTelevisionDevice() && UnityEngine.Advertisements.Advertisement.IsReady( placementId );
    }   
 }

@@ -270,11 +270,17 @@ public class SocialTests : SceneTest
     [Fact]
     public void ProfilePictureIsRequestedThenServedFromTheCache()
     {
+        uScriptAct_GC_GetProfilePicWithId node = new uScriptAct_GC_GetProfilePicWithId();
+        Texture2D pic;
+        // No manager: Failed on the next update.
+        node.In("A", out pic);
+        Assert.True(node.Out);
+        Assert.True(node.DrivenUpdate(out pic));
+        Assert.True(node.Failed);
+
         GameCenterLoaded();
         Texture2D picture = new Texture2D(2, 2);
         SocialNetwork.GameCenter.friends[0].picture = picture;
-        uScriptAct_GC_GetProfilePicWithId node = new uScriptAct_GC_GetProfilePicWithId();
-        Texture2D pic;
 
         node.In("A", out pic);
         Assert.True(node.Out);
@@ -315,6 +321,8 @@ public class SocialTests : SceneTest
         next.In(100, false, out id, out isRequest, out index, false);
         Assert.Equal(("L", false, 3), (id, isRequest, index));
         Assert.True(next.Success);
+        next.In(100, false, out id, out isRequest, out index, true);
+        Assert.Equal(("A", 1), (id, index));
         // A tie goes to the first in the score list.
         next.In(130, false, out id, out isRequest, out index, false);
         Assert.Equal(("A", 1), (id, index));
@@ -487,6 +495,8 @@ public class SocialTests : SceneTest
         WELTAREXNativeSharing.shareSheetAvailable = WELTAREXNativeSharing.twitterAvailable = true;
         twitter.In();
         Assert.True(twitter.True);
+        // Opened twice before the result: reported once.
+        share.In("Look", "http://example.com", "");
         share.In("Look", "http://example.com", "");
         Assert.Equal("Look", WELTAREXNativeSharing.sheetText);
         WELTAREXNativeSharing.CloseShareSheet(true, "twitter");
