@@ -56,8 +56,7 @@ public class VoxelNode : MonoBehaviour
     {
         get
         {
-            bool on = true;
-            return (rootNodeComp != null && rootNodeComp.enabled == on);
+            return (rootNodeComp != null && rootNodeComp.enabled);
         }
 
         set

@@ -35,8 +35,8 @@ public class uScriptAct_CollectObjectiveRewards : uScriptLogic
 
    public bool Success
    {
-      // Equivalent to returning collectSucceeded; exactly one of Success and Failure is true.
-      get { Boolean trueBool = true; return collectSucceeded == trueBool; }
+      // Exactly one of Success and Failure is true.
+      get { return collectSucceeded; }
    }
    public bool Failure
    {

@@ -24,7 +24,7 @@ public class uScriptAct_GC_RefreshReceivedChallenges : uScriptLogic
    /// </summary>
    public bool Refreshing
    {
-      get { bool result = true; return (this.requestTriggered == result); }
+      get { return this.requestTriggered; }
    }
    
    [FriendlyNameAttribute("Using Cache")]

@@ -30,8 +30,7 @@ public class uScriptAct_RaycastAll : uScriptLogic
     {
         get
         {
-			bool pResult = true;
-            return obstructed == pResult;
+            return obstructed;
         }
     }
     

@@ -30,8 +30,7 @@ public class uScriptAct_ToggleUIActivateAtDistanceFromPanel : uScriptLogic
 	{
 		get
 		{
-			bool value = true;
-			return (toggledOn == value);
+			return toggledOn;
 		}
 	}
 	
@@ -40,8 +39,7 @@ public class uScriptAct_ToggleUIActivateAtDistanceFromPanel : uScriptLogic
 	{
 		get
 		{
-			bool value = true;
-			return (toggledOff == value);
+			return toggledOff;
 		}
 	}
 	
@@ -50,8 +48,7 @@ public class uScriptAct_ToggleUIActivateAtDistanceFromPanel : uScriptLogic
 	{
 		get
 		{
-			bool value = true;
-			return (toggled == value);
+			return toggled;
 		}
 	}
 	

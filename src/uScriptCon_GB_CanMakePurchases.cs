@@ -18,12 +18,10 @@ public class uScriptCon_GB_CanMakePurchases : uScriptLogic
 
    public void In()
    {
-      bool registered = true;
-
       // The null check short-circuits before BillingSupported is read, so a missing manager gives
       // false.
       this.canMakePurchases =
          ( null != SingletonMonoBehavior<GoogleBillingEventManager>.Instance ) &&
-         ( registered == SingletonMonoBehavior<GoogleBillingEventManager>.Instance.BillingSupported );
+         SingletonMonoBehavior<GoogleBillingEventManager>.Instance.BillingSupported;
    }
 }
