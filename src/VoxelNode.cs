@@ -122,7 +122,7 @@ public class VoxelNode : MonoBehaviour
         // The overlap only looks at this node's own layer.
         int collisionLayer = 1 << gameObject.layer;
 
-        Collider[] connectedNodes = Physics.OverlapSphere(cachedTransform.position,
+        Collider[] nearbyColliders = Physics.OverlapSphere(cachedTransform.position,
                                                             adjacencyRadius,
                                                             collisionLayer);
 
@@ -132,15 +132,15 @@ public class VoxelNode : MonoBehaviour
         VoxelMesh.Faces faceToRemove = VoxelMesh.Faces.None;
         activeFaces = VoxelMesh.Faces.All;
 
-        for(int i = 0; i < connectedNodes.Length; i++)
+        for(int i = 0; i < nearbyColliders.Length; i++)
         {
-            if(connectedNodes[i].transform != transform)
+            if(nearbyColliders[i].transform != transform)
             {
                 // Only nodes with the same parent count as neighbours, so blocks in other groups
                 // never join this net.
-                if(connectedNodes[i].transform.parent == tempParent)
+                if(nearbyColliders[i].transform.parent == tempParent)
                 {
-                    adjNodeComp = (connectedNodes[i] != null) ? connectedNodes[i].GetComponent<VoxelNode>() : null;
+                    adjNodeComp = (nearbyColliders[i] != null) ? nearbyColliders[i].GetComponent<VoxelNode>() : null;
 
                     if(adjNodeComp != null)
                     {

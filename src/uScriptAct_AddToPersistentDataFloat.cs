@@ -14,7 +14,7 @@ using UnityEngine;
 public class uScriptAct_AddToPersistentDataFloat : uScriptLogic {
     
     private string cachedKey;
-    private string cachedColleciton;
+    private string cachedCollection;
     /// <summary>
     /// There is one cached element per data type slot. The size 2 assumes the per-type values of
     /// DataType are 0 and 1.
@@ -30,14 +30,14 @@ public class uScriptAct_AddToPersistentDataFloat : uScriptLogic {
 	{
         // The cache belongs to a single key and collection pair. Changing either one drops both
         // cached slots, so a value is never added to another key's element.
-        if (keyName != cachedKey || collection != cachedColleciton)
+        if (keyName != cachedKey || collection != cachedCollection)
         {
             for (PersistentData.DataType index = 0; (int)index < 2; ++index)
             {
                 dataElements[(int)index] = null;
             }
             cachedKey = keyName;
-            cachedColleciton = collection;
+            cachedCollection = collection;
         }
 
         if (PersistentData.InstanceExists)

@@ -12,7 +12,7 @@ public class uScriptAct_GetPersistentDataFloat : uScriptLogic
 {	
 	private PersistentData.DataBase<float> dataElement;
     private string cachedKey;
-    private string cachedColleciton;
+    private string cachedCollection;
     private PersistentData.DataType cachedType;
 
     public bool Out
@@ -33,11 +33,11 @@ public class uScriptAct_GetPersistentDataFloat : uScriptLogic
 
         // The cached element belongs to a single key, collection and data type. Changing any of
         // them forces a new lookup; DataType.All keeps the element cached before it.
-        if (keyName != cachedKey || collection != cachedColleciton || ((int)type < 2 && type != cachedType))
+        if (keyName != cachedKey || collection != cachedCollection || ((int)type < 2 && type != cachedType))
         {
             dataElement = null;
             cachedKey = keyName;
-            cachedColleciton = collection;
+            cachedCollection = collection;
             cachedType = type;
         }
 

@@ -32,8 +32,8 @@ public class uScriptAct_GetTransformChildCount : uScriptLogic
             Transform childTransform = null;
             // The count is read once before the loop, which assumes the children do not change
             // while counting.
-            int childTransforms = targetTransform.childCount;
-            for (int iChild = 0; iChild < childTransforms; iChild++)
+            int totalChildCount = targetTransform.childCount;
+            for (int iChild = 0; iChild < totalChildCount; iChild++)
             {
                 childTransform = targetTransform.GetChild(iChild);
                 if (childTransform != null)

@@ -14,8 +14,8 @@ public class uScriptAct_LoadLevelAsync : uScriptLogic
     /// </summary>
     private bool immediateOut = false;
 
-    private bool leveLoading = false;
-    private bool leveLoadingFinished = false;
+    private bool levelLoading = false;
+    private bool levelLoadingFinished = false;
     private AsyncOperation asyncLoadOp = null;
 
     public bool Out
@@ -30,7 +30,7 @@ public class uScriptAct_LoadLevelAsync : uScriptLogic
     {
         get
         {
-            return leveLoadingFinished;
+            return levelLoadingFinished;
         }
     }
 
@@ -39,7 +39,7 @@ public class uScriptAct_LoadLevelAsync : uScriptLogic
                    [FriendlyName("Loading Progress", "The current progress towards completing the level load.")] out float progress)
     {
         // Clears the state of any earlier load so that Loaded fires again for this new request.
-        leveLoading = leveLoadingFinished = false;
+        levelLoading = levelLoadingFinished = false;
         progress = 0f;
 
         asyncLoadOp = null;
@@ -53,7 +53,7 @@ public class uScriptAct_LoadLevelAsync : uScriptLogic
         }
 
         // This is to handle the case where the level is not found and the async operation can't be started
-        leveLoading = (asyncLoadOp != null);
+        levelLoading = (asyncLoadOp != null);
 
         // The progress output here is always 0. The live progress comes from DrivenUpdate.
         immediateOut = true;
@@ -66,21 +66,21 @@ public class uScriptAct_LoadLevelAsync : uScriptLogic
 
         // A null operation counts as finished, with progress 1. This makes a load that failed to
         // start still end with Loaded firing.
-        leveLoading = asyncLoadOp != null ? !asyncLoadOp.isDone : false;
+        levelLoading = asyncLoadOp != null ? !asyncLoadOp.isDone : false;
         progress = (asyncLoadOp != null) ? asyncLoadOp.progress : 1f;
 
         // Finishing is marked once. Returning true keeps the driver running for this final update
         // so the Loaded output is seen.
-        if (!leveLoading && !leveLoadingFinished)
+        if (!levelLoading && !levelLoadingFinished)
         {
             asyncLoadOp = null;
-            leveLoadingFinished = true;
+            levelLoadingFinished = true;
 
             // We used to stop the driver here, but that causes activations from another link to never be netered into the node, causing a level load to never happen on the second try.
             return true;
         }
 
-        return leveLoading;
+        return levelLoading;
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ public class uScriptAct_LoadLevelAsync : uScriptLogic
     {
         immediateOut = false;
 
-        leveLoading = leveLoadingFinished = false;
+        levelLoading = levelLoadingFinished = false;
 
         asyncLoadOp = null;
     }

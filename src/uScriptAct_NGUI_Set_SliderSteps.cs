@@ -43,9 +43,9 @@ public class uScriptAct_NGUI_Set_SliderSteps : uScriptLogic
             return;
         }
 
-        UISlider smooth = targetSlider.GetComponent<UISlider>();
+        UISlider slider = targetSlider.GetComponent<UISlider>();
 
-        if (smooth == null)
+        if (slider == null)
         {
             return;
         }
@@ -53,6 +53,6 @@ public class uScriptAct_NGUI_Set_SliderSteps : uScriptLogic
 
         // The step count is assigned as given, with no bound check; zero or negative values go
         // straight to UISlider.
-        smooth.numberOfSteps = targetStep;
+        slider.numberOfSteps = targetStep;
     }
 }

@@ -43,14 +43,14 @@ public class uScriptAct_NGUI_Set_SliderValue : uScriptLogic
             return;
         }
 
-        UISlider smooth = targetSlider.GetComponent<UISlider>();
+        UISlider slider = targetSlider.GetComponent<UISlider>();
 
-        if (smooth == null)
+        if (slider == null)
         {
             return;
         }
         
         // The value is not clamped here; any range handling is left to UISlider's setter.
-        smooth.value = targetValue;
+        slider.value = targetValue;
     }
 }

@@ -45,16 +45,16 @@ public class uScriptAct_SetAxisInputCursorSensitivity : uScriptLogic
             return;
         }
 
-        UICameraAxisInputCursor smooth = targetCursor.GetComponent<UICameraAxisInputCursor>();
+        UICameraAxisInputCursor cursor = targetCursor.GetComponent<UICameraAxisInputCursor>();
 
-        if (smooth == null)
+        if (cursor == null)
         {
             return;
         }
 
         // Both values are floored at 0.001, so zero or negative input becomes 0.001; for example,
         // -5 gives 0.001 and 0.5 stays 0.5.
-        smooth.axisSensitivityMovement = Mathf.Max(0.001f, movementSensitivity);
-        smooth.axisSensitivityScrolling = Mathf.Max(0.001f, scrollingSensitivity);
+        cursor.axisSensitivityMovement = Mathf.Max(0.001f, movementSensitivity);
+        cursor.axisSensitivityScrolling = Mathf.Max(0.001f, scrollingSensitivity);
     }
 }
