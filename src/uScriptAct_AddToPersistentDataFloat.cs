@@ -32,7 +32,7 @@ public class uScriptAct_AddToPersistentDataFloat : uScriptLogic {
         // cached slots, so a value is never added to another key's element.
         if (keyName != cachedKey || collection != cachedCollection)
         {
-            for (PersistentData.DataType index = 0; (int)index < 2; ++index)
+            for (PersistentData.DataType index = 0; index < PersistentData.DataType.All; ++index)
             {
                 dataElements[(int)index] = null;
             }
@@ -66,7 +66,7 @@ public class uScriptAct_AddToPersistentDataFloat : uScriptLogic {
             {
                 // With DataType.All, each slot is read and updated on its own, so the two stored
                 // values may end up different.
-                for (PersistentData.DataType index = 0; (int)index < 2; ++index)
+                for (PersistentData.DataType index = 0; index < PersistentData.DataType.All; ++index)
                 {
                     int intIndex = (int)index;
                     if (dataElements[intIndex] == null || dataElements[intIndex].Removed)

@@ -45,7 +45,7 @@ public class uScriptAct_GP_PostUserAchievementProgress: uScriptLogic
       if((GooglePlayGames.PlayGamesPlatform.Instance != null) && 
             (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated() == true))
       {
-         GooglePlayGames.PlayGamesPlatform.Instance.ReportProgress(achievementId, (float)progress, this.OnPostComplete);
+         GooglePlayGames.PlayGamesPlatform.Instance.ReportProgress(achievementId, progress, this.OnPostComplete);
       }
    }
 

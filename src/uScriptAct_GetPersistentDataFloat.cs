@@ -33,7 +33,7 @@ public class uScriptAct_GetPersistentDataFloat : uScriptLogic
 
         // The cached element belongs to a single key, collection and data type. Changing any of
         // them forces a new lookup; DataType.All keeps the element cached before it.
-        if (keyName != cachedKey || collection != cachedCollection || ((int)type < 2 && type != cachedType))
+        if (keyName != cachedKey || collection != cachedCollection || (type < PersistentData.DataType.All && type != cachedType))
         {
             dataElement = null;
             cachedKey = keyName;
@@ -45,7 +45,7 @@ public class uScriptAct_GetPersistentDataFloat : uScriptLogic
         {
             // A lookup happens only for the per-type values 0 and 1, while DataType.All skips it.
             // An element already cached can still be read afterwards.
-            if ((int)type < 2)
+            if (type < PersistentData.DataType.All)
             {
                 if (dataElement == null || dataElement.Removed)
                 {

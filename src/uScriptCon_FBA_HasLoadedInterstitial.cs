@@ -27,9 +27,6 @@ public class uScriptCon_FBA_HasLoadedInterstitial : uScriptLogic
    {
       this.isLoaded = false;
 
-      // The out parameter must be assigned on every path; it is overwritten on the next line.
-      placementId = string.Empty;
-
       // placementId carries the Android placement even when the check is skipped, so callers see
       // which id was used.
       placementId = androidPlacement;
