@@ -18,10 +18,12 @@ public class uScriptCon_GB_CanMakePurchases : uScriptLogic
 
    public void In()
    {
+      bool registered = true;
+
       // The null check short-circuits before BillingSupported is read, so a missing manager gives
       // false.
       this.canMakePurchases =
          ( null != SingletonMonoBehavior<GoogleBillingEventManager>.Instance ) &&
-         SingletonMonoBehavior<GoogleBillingEventManager>.Instance.BillingSupported;
+         ( registered == SingletonMonoBehavior<GoogleBillingEventManager>.Instance.BillingSupported );
    }
 }
